@@ -103,9 +103,16 @@ namespace BraneTia.WinForms.UI
                     isExit = true;
                 }
             }
+            else if (ic4442.IC4442Connect(0, 9600))
+            {
+                timer_4442.Enabled = true;
+                timer_4442.Start();
+            }
+            else
+            {
+                isExit = true;
+            }
 
-            // In the plain 4442 branch no connect call runs and timer_4442 is never started here,
-            // so isExit stays false and the form opens without polling.
             if (isExit)
             {
                 MessageBox.Show("未检测到正确的IC卡设备，请检查刷卡器是否连接正确，\n\n以及IC卡类型是否选择正确，然后重试！");

@@ -181,7 +181,7 @@ namespace BraneTia.WinForms.UI
         private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
             
-            string basePath = Application.StartupPath + "\\PrintLogo\\";
+            string basePath = Path.Combine(Application.StartupPath, "PrintLogo") + Path.DirectorySeparatorChar;
             // Takes the text after the last dot as the extension. A name with no dot yields the
             // whole file name.
             string filetype = openFileDialog1.FileName.Substring(openFileDialog1.FileName.LastIndexOf(".") + 1);

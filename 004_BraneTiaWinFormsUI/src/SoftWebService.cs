@@ -1,5 +1,5 @@
 using BraneTia.WinForms.UI.LuckService;
-using JalmeRix.LuckSkin;
+using LuckSoft.LuckSkin;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -36,6 +36,7 @@ namespace BraneTia.WinForms.UI
             {
                 //获取文件记录
                 list = GetUpdateFiles();
+                updateLog = GetUpdateLog();
                 if (list.Count > 0)
                 {
                     FormMessageHandler fm = new FormMessageHandler(InvokeShowUpdate);
@@ -69,8 +70,8 @@ namespace BraneTia.WinForms.UI
         public string GetUpdateLog()
         {
 
-            Common.WebClient webClient = new Common.WebClient();
-            string content = webClient.GetHtml("http://updates.example/AutoUpdate/updateLog_" + SkinVariable.SoftSkinEnName + ".txt");
+            BraneTia.Common.WebClient webClient = new BraneTia.Common.WebClient();
+            string content = webClient.GetHtml(System.Configuration.ConfigurationManager.AppSettings["UpdateLogUrl"] + "updateLog_" + SkinVariable.SoftSkinEnName + ".txt");
             return content;
         }
         /// <summary>

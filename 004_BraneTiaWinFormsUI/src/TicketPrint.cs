@@ -292,7 +292,7 @@ namespace BraneTia.WinForms.UI
             int w = GetPageWidth();
 
             //打印LOGO
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -431,7 +431,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             // This always gives 200, regardless of the PrintSize setting.
             int w = ConvertMMToPX(58);
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec = new RectangleF(left, i, w - 10, (int)e.Graphics.MeasureString("快速消费", ssfont).Height + 1);
@@ -510,7 +510,7 @@ namespace BraneTia.WinForms.UI
             int w = GetPageWidth();
 
             //打印LOGO
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -704,7 +704,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             // An IsResting of 0 replaces the title set by the dispatcher. The page then prints as
@@ -970,7 +970,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -1066,7 +1066,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -1205,7 +1205,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -1326,7 +1326,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -1471,7 +1471,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -1632,7 +1632,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -1742,7 +1742,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
@@ -1848,7 +1848,7 @@ namespace BraneTia.WinForms.UI
             int i = 10;
             int w = GetPageWidth();
 
-            StringFormat sf = new StringFormat();
+            StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
             sf.Alignment = StringAlignment.Center;
             Font ssfont = new Font(new FontFamily("宋体"), 11);
             RectangleF ssrec;
