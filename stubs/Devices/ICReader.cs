@@ -7,7 +7,6 @@
 // not hold read as a blank card's: memory FF, 3 tries, password FF FF FF, key FF x 6.
 using System;
 using System.IO;
-using System.Media;
 
 namespace Common
 {
@@ -154,7 +153,7 @@ namespace Common
         {
             if (handle != _openHandle || handle == 0)
                 return 1;
-            SystemSounds.Beep.Play();
+            Console.Error.Write('\a');
             return 0;
         }
 

@@ -7,8 +7,8 @@
 //   each script run in the page, and hands its key presses to the client's keyboard handler.
 // - ExecuteJavaScript also writes the script to standard output.
 // - A line on standard input, name(arg, ...) with JSON literals as arguments, is a call of the
-//   extension function of that name by the page: it reaches the handler registered for it on the
-//   UI thread.
+//   extension function of that name by the page (of the newest browser): it reaches the handler
+//   registered for it on the UI thread.
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -334,8 +334,9 @@ namespace Xilium.CefGlue
             {
                 lock (Browsers)
                 {
-                    if (Browsers.Count > 0 && Browsers[0].GetHost().View.IsHandleCreated)
-                        return Browsers[0].GetHost().View;
+                    Browsers.RemoveAll(b => b.GetHost().View.IsDisposed);
+                    if (Browsers.Count > 0 && Browsers[Browsers.Count - 1].GetHost().View.IsHandleCreated)
+                        return Browsers[Browsers.Count - 1].GetHost().View;
                 }
                 Thread.Sleep(100);
             }

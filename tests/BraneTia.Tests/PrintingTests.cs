@@ -109,4 +109,50 @@ public class PrintingTests
         });
         Assert.Equal(job, Printout.LastJob());
     }
+
+    [Fact]
+    public void PrinterSettingSavesPrinterCopiesWidthLogoAndFooterOptionsAndShowsThemAgain()
+    {
+        string logo = Path.Combine(Ui.TempFolder(), "Logo.BMP");
+        using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(10, 10))
+            bmp.Save(logo, System.Drawing.Imaging.ImageFormat.Bmp);
+        Ui.Settings("PrinterName", "", "PrinterNumber", "1", "PrinterSize", "1", "Print_LOGO", "", "Print_CHK", "");
+        Ui.Run(() =>
+        {
+            BraneTia.WinForms.UI.PrinterSetting setting = new BraneTia.WinForms.UI.PrinterSetting();
+            setting.Show();
+            System.Windows.Forms.ComboBox printers = Ui.Get<System.Windows.Forms.ComboBox>(setting, "cbxPrinterList");
+            Assert.Contains("Receipt", printers.Items.Cast<string>());
+            Assert.Equal(BraneTia.Common.PrinterHelper.GetDeaultPrinterName(), printers.Text);
+            printers.SelectedItem = "Receipt";
+            Ui.Get<System.Windows.Forms.NumericUpDown>(setting, "nrdPrintNumber").Value = 2;
+            Ui.Get<System.Windows.Forms.RadioButton>(setting, "rbtnSize80").Checked = true;
+            Ui.Get<System.Windows.Forms.CheckBox>(setting, "chkPrintMoney").Checked = true;
+            System.Windows.Forms.OpenFileDialog dialog = Ui.Get<System.Windows.Forms.OpenFileDialog>(setting, "openFileDialog1");
+            dialog.FileName = logo;
+            Ui.Call(setting, "openFileDialog1_FileOk", dialog, new System.ComponentModel.CancelEventArgs());
+            Ui.Click(setting, "btnOK");
+        });
+        Assert.Equal("Receipt", Ui.Setting("PrinterName"));
+        Assert.Equal("2", Ui.Setting("PrinterNumber"));
+        Assert.Equal("2", Ui.Setting("PrinterSize"));
+        Assert.Equal("0,0,0,1,", Ui.Setting("Print_CHK"));
+        string copied = Ui.Setting("Print_LOGO");
+        Assert.Equal(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "PrintLogo"), Path.GetDirectoryName(copied));
+        Assert.EndsWith(".bmp", copied);
+        Assert.Equal(File.ReadAllBytes(logo), File.ReadAllBytes(copied));
+
+        Ui.Run(() =>
+        {
+            BraneTia.WinForms.UI.PrinterSetting again = new BraneTia.WinForms.UI.PrinterSetting();
+            again.Show();
+            Assert.Equal("Receipt", Ui.Get<System.Windows.Forms.ComboBox>(again, "cbxPrinterList").Text);
+            Assert.Equal(2, Ui.Get<System.Windows.Forms.NumericUpDown>(again, "nrdPrintNumber").Value);
+            Assert.True(Ui.Get<System.Windows.Forms.RadioButton>(again, "rbtnSize80").Checked);
+            Assert.Equal(copied, Ui.Get<System.Windows.Forms.TextBox>(again, "TB_Print_LOGO").Text);
+            Assert.True(Ui.Get<System.Windows.Forms.CheckBox>(again, "chkPrintMoney").Checked);
+            Assert.False(Ui.Get<System.Windows.Forms.CheckBox>(again, "chkPrintActivity").Checked);
+        });
+        File.Delete(copied);
+    }
 }

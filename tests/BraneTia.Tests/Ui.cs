@@ -94,10 +94,11 @@ static class Ui
     public static void WithDialog<T>(Action open, Action<T> act) where T : Form
     {
         bool done = false;
+        List<Form> before = Application.OpenForms.Cast<Form>().ToList();
         System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 100 };
         watcher.Tick += (s, e) =>
         {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f));
             if (done || dialog == null)
                 return;
             done = true;

@@ -1,0 +1,100 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BraneTia.WinForms.UI;
+using Xunit;
+
+public class DeviceTests
+{
+    private const string DisplayFile = "customer_display.txt";
+
+    private static string[] DisplayAfter(System.Action action)
+    {
+        File.Delete(DisplayFile);
+        Ui.Run(action);
+        return File.Exists(DisplayFile) ? File.ReadAllLines(DisplayFile) : new string[0];
+    }
+
+    [Fact]
+    public void PageShowsTheAmountWithTheLampOfItsTypeOnlyWhileTheDisplayIsOn()
+    {
+        Ui.Settings("IsStarDisplay", "open", "DisplayPortNumber", "COM3");
+        string[] shown = DisplayAfter(() =>
+        {
+            Page.Start();
+            foreach (int type in new[] { 1, 2, 3, 4, 0 })
+                Page.Call("Display(\"12.5\", " + type + ")");
+            Ui.WaitFor(() => File.Exists(DisplayFile) && File.ReadAllLines(DisplayFile).Count(l => l == "close") == 5);
+        });
+        Assert.Equal(new[] { "total", "price", "receive", "change", "clear" }, shown.Where(l => l.StartsWith("lamp ")).Select(l => l.Substring(5)));
+        Assert.Equal(5, shown.Count(l => l == "show 12.5"));
+        Assert.Equal(5, shown.Count(l => l == "open COM3"));
+
+        Ui.Settings("IsStarDisplay", "close");
+        string[] off = DisplayAfter(() =>
+        {
+            Page.Start();
+            Page.Call("Display(\"9\", 1)");
+            Page.Call("showMessage(\"after\")");
+            Ui.WaitFor(() => Ui.LastMessage() == "after");
+        });
+        Assert.Empty(off);
+    }
+
+    [Fact]
+    public void DisplaySettingRefusesOkWithoutPortSavesAndTests()
+    {
+        Ui.Settings("IsStarDisplay", "close", "DisplayPortNumber", "");
+        string[] shown = DisplayAfter(() =>
+        {
+            DisplaySetting form = new DisplaySetting();
+            form.Show();
+            CheckBox on = Ui.Get<CheckBox>(form, "ckIsStar");
+            ComboBox port = Ui.Get<ComboBox>(form, "cbPort");
+            Assert.False(on.Checked);
+            on.Checked = true;
+            port.SelectedIndex = 0;
+            Ui.Click(form, "btnOK");
+            Assert.Equal("请选择端口号", Ui.LastMessage());
+            Assert.Equal("close", Ui.Setting("IsStarDisplay"));
+
+            port.SelectedIndex = port.Items.Add("COM3");
+            Ui.Get<TextBox>(form, "txtTest").Text = "8.8";
+            Ui.Get<ComboBox>(form, "cbTestPort").SelectedIndex = 2;
+            Ui.Click(form, "btnTest");
+            Ui.Click(form, "btnOK");
+            Assert.True(form.IsDisposed || !form.Visible);
+            Assert.Equal("open", Ui.Setting("IsStarDisplay"));
+            Assert.Equal("COM3", Ui.Setting("DisplayPortNumber"));
+
+            DisplaySetting again = new DisplaySetting();
+            again.Show();
+            Assert.True(Ui.Get<CheckBox>(again, "ckIsStar").Checked);
+        });
+        Assert.Equal(new[] { "open COM3", "clear", "lamp price", "show 8.8", "close" }, shown);
+    }
+
+    [Fact]
+    public void CallerIdReachesThePageFloatPanel()
+    {
+        Ui.Run(() =>
+        {
+            Page.Start();
+            File.AppendAllText(Page.CallerIdEvents, "phone 013800138000\nring\npickup\nhangup\nphone 01088886666\nring\nring\nringoff\n");
+            string[] expected =
+            {
+                "CreateCallMessageFloatPanel('13800138000',1)", "CreateCallMessageFloatPanel('13800138000',801)",
+                "CreateCallMessageFloatPanel('13800138000',901)", "CreateCallMessageFloatPanel('01088886666',1)",
+                "CreateCallMessageFloatPanel('01088886666',2)", "CreateCallMessageFloatPanel('01088886666',902)"
+            };
+            Assert.True(Ui.WaitFor(() => Page.Scripts.Contains(expected.Last())), Page.Scripts);
+            int at = -1;
+            foreach (string call in expected)
+            {
+                int next = Page.Scripts.IndexOf(call, at + 1, System.StringComparison.Ordinal);
+                Assert.True(next > at, call + " missing or out of order");
+                at = next;
+            }
+        });
+    }
+}
