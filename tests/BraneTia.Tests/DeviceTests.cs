@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -96,5 +97,17 @@ public class DeviceTests
                 at = next;
             }
         });
+    }
+
+    [Fact]
+    public void MissingCallerIdBoxIsReported()
+    {
+        Environment.SetEnvironmentVariable("CALLERID_DEVICE", "none");
+        Ui.Run(() =>
+        {
+            new CallMessage().Show();
+            Assert.True(Ui.WaitFor(() => Ui.LastMessage() == "来电设备打开失败！"), Ui.LastMessage());
+        });
+        Environment.SetEnvironmentVariable("CALLERID_DEVICE", null);
     }
 }

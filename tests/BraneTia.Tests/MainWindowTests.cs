@@ -69,6 +69,17 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void MenuOpensTheICCardToolWithTheReaderTypeFromTheSettings()
+    {
+        Ui.Settings("IsEnableICCard", "1", "ICCardType", "1");
+        Ui.Run(() =>
+        {
+            Page.Start();
+            Ui.WithDialog<ICCardTool>(() => Menu("IC卡工具").PerformClick(), tool => Assert.Equal(BraneTia.ICCard.ICCardType.接触式IC卡_USB, tool._ICCardType));
+        });
+    }
+
+    [Fact]
     public void PageMessageBoxShowsTheText()
     {
         Ui.Run(() =>

@@ -63,6 +63,7 @@ public class PrintingTests
         Assert.Contains("谢谢惠顾", p.Text);
         string log = File.ReadAllText("LogFiles/ErrorLog" + System.DateTime.Now.ToString("yyyyMMdd") + ".txt");
         Assert.Contains(type + "\n", log.Replace("\r", ""));
+        Assert.Contains(Json, log);
         Assert.Contains("Receipt", log);
         Assert.EndsWith("打印结束", log.TrimEnd());
     }

@@ -66,7 +66,11 @@ static class Ui
             if (text == null)
                 continue;
             lock (Messages) Messages.Add((string)text.GetValue(f));
-            f.Close();
+            // A message box shown from a worker thread runs on that thread.
+            if (f.InvokeRequired)
+                f.BeginInvoke(new Action(f.Close));
+            else
+                f.Close();
         }
     }
 

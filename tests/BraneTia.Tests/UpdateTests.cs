@@ -48,7 +48,8 @@ class UpdateServer : IDisposable
 
     public void Dispose()
     {
-        _process.Kill();
+        if (!_process.HasExited)
+            _process.Kill();
         _process.WaitForExit();
     }
 }
@@ -120,5 +121,28 @@ public class UpdateTests
             Label message = Ui.Get<Label>(form, "label_Msg");
             Assert.True(Ui.WaitFor(() => message.Text == "当前已是最新版本，无需更新。", 10000), message.Text);
         });
+    }
+
+    [Fact]
+    public void DownloadedFileNameLeadingOutOfUpdateIsRefused()
+    {
+        string appDir = AppDomain.CurrentDomain.BaseDirectory;
+        using (UpdateServer server = new UpdateServer("1.0.0.2"))
+        {
+            Ui.Run(() =>
+            {
+                BraneTia.WinForms.UI.AutoUpdate form = new BraneTia.WinForms.UI.AutoUpdate();
+                form.netVersion = new[] { "1.0.0.2" };
+                form.fileList = new List<TempFileInfo>
+                {
+                    new TempFileInfo { FileUrl = "http://127.0.0.1:8765/files/BraneTia/1.0.0.2/readme.txt", FileName = "..\\escaped.txt", LocalPath = "escaped.txt" }
+                };
+                form.Show();
+                Ui.Get<Button>(form, "Button_Next").PerformClick();
+                Assert.True(Ui.WaitFor(() => Ui.LastMessage() == "数据写入失败，请重试。", 10000), Ui.LastMessage());
+            });
+        }
+        Assert.False(File.Exists(Path.Combine(appDir, "escaped.txt")));
+        Directory.Delete(Path.Combine(appDir, "update"), true);
     }
 }
