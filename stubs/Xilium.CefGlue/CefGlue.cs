@@ -23,7 +23,7 @@ namespace Xilium.CefGlue
         public CefRuntimeException(string message) : base(message) { }
     }
 
-    public enum CefLogSeverity { Default, Verbose, Info, Warning, Error, Disable = 99 }
+    public enum CefLogSeverity { Default, Disable = 99 }
 
     public sealed class CefMainArgs
     {
@@ -60,15 +60,11 @@ namespace Xilium.CefGlue
         protected internal virtual void OnAfterCreated(CefBrowser browser) { }
     }
 
-    public enum CefKeyEventType { RawKeyDown, KeyDown, KeyUp, Char }
-
-    [Flags]
-    public enum CefEventFlags { None = 0, ShiftDown = 2, ControlDown = 4, AltDown = 8 }
+    public enum CefKeyEventType { RawKeyDown }
 
     public sealed class CefKeyEvent
     {
         public CefKeyEventType EventType { get; set; }
-        public CefEventFlags Modifiers { get; set; }
         public int WindowsKeyCode { get; set; }
     }
 
@@ -134,7 +130,7 @@ namespace Xilium.CefGlue
                 view.KeyDown += (s, e) =>
                 {
                     bool shortcut;
-                    CefKeyEvent keyEvent = new CefKeyEvent { EventType = CefKeyEventType.RawKeyDown, WindowsKeyCode = (int)e.KeyCode, Modifiers = ToFlags(e.Modifiers) };
+                    CefKeyEvent keyEvent = new CefKeyEvent { EventType = CefKeyEventType.RawKeyDown, WindowsKeyCode = (int)e.KeyCode };
                     if (keyboard.OnPreKeyEvent(browser, keyEvent, IntPtr.Zero, out shortcut))
                         e.Handled = true;
                 };
@@ -145,15 +141,6 @@ namespace Xilium.CefGlue
             CefLifeSpanHandler lifeSpan = client.GetLifeSpanHandler();
             if (lifeSpan != null)
                 lifeSpan.OnAfterCreated(browser);
-        }
-
-        private static CefEventFlags ToFlags(Keys modifiers)
-        {
-            CefEventFlags flags = CefEventFlags.None;
-            if ((modifiers & Keys.Shift) != 0) flags |= CefEventFlags.ShiftDown;
-            if ((modifiers & Keys.Control) != 0) flags |= CefEventFlags.ControlDown;
-            if ((modifiers & Keys.Alt) != 0) flags |= CefEventFlags.AltDown;
-            return flags;
         }
 
         public IntPtr GetWindowHandle() { return _view.Handle; }
@@ -180,15 +167,10 @@ namespace Xilium.CefGlue
     public sealed class CefFrame
     {
         private readonly TextBox _view;
-        private string _url = "";
-
         internal CefFrame(TextBox view) { _view = view; }
-
-        public string Url { get { return _url; } }
 
         public void LoadUrl(string url)
         {
-            _url = url;
             Show("地址: " + url, true);
         }
 
@@ -224,19 +206,10 @@ namespace Xilium.CefGlue
 
         private CefV8Value(JToken value) { _value = value; }
 
-        public static CefV8Value CreateString(string value) { return new CefV8Value(new JValue(value)); }
-        public static CefV8Value CreateInt(int value) { return new CefV8Value(new JValue(value)); }
-        public static CefV8Value CreateBool(bool value) { return new CefV8Value(new JValue(value)); }
-        public static CefV8Value CreateNull() { return new CefV8Value(JValue.CreateNull()); }
         public static CefV8Value CreateUndefined() { return new CefV8Value(JValue.CreateUndefined()); }
         internal static CefV8Value From(JToken token) { return new CefV8Value(token); }
 
-        public bool IsString { get { return _value.Type == JTokenType.String; } }
-        public bool IsInt { get { return _value.Type == JTokenType.Integer; } }
-        public bool IsNull { get { return _value.Type == JTokenType.Null; } }
-        public bool IsUndefined { get { return _value.Type == JTokenType.Undefined; } }
-
-        public string GetStringValue() { return IsString ? (string)_value : ""; }
+        public string GetStringValue() { return _value.Type == JTokenType.String ? (string)_value : ""; }
         public int GetIntValue() { return _value.Type == JTokenType.Integer || _value.Type == JTokenType.Float ? (int)_value : 0; }
     }
 

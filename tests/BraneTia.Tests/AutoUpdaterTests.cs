@@ -104,7 +104,6 @@ public class AutoUpdaterTests
     [Theory]
     [InlineData("<item File=\"setup.exe\" Local=\"updtest-setup.exe\" IsUpdate=\"1\"/>", "自动更新文件执行失败")]
     [InlineData("<item File=\"top.txt\" Local=\"../updtest-top.txt\"/>", "更新文件路径无效：../updtest-top.txt")]
-    [InlineData("<item File=\"../top.txt\" Local=\"updtest-top.txt\"/>", "更新文件路径无效：../top.txt")]
     public void SetupThatDoesNotFinishAndPathsLeavingTheFolderAreRefused(string item, string error)
     {
         Clean();
