@@ -40,7 +40,6 @@ public static class BriSDKLib
 
     private static IntPtr _window = IntPtr.Zero;
     private static Thread _reader;
-    private static readonly Dictionary<int, int> Params = new Dictionary<int, int>();
 
     private static string EventFile
     {
@@ -83,10 +82,7 @@ public static class BriSDKLib
 
     public static int QNV_SetParam(short channel, int param, int value)
     {
-        if (_reader == null || channel != 0)
-            return 0;
-        Params[param] = value;
-        return 1;
+        return _reader == null || channel != 0 ? 0 : 1;
     }
 
     private static void ReadEvents()
