@@ -8,7 +8,7 @@
 #include <stdlib.h>
 #include <string.h>
 
-static int open_port = 0;
+static int open_port = 0; /* 1 while a port is open */
 static const char *lamps[] = { "clear", "price", "total", "receive", "change" };
 
 static int record(const char *fmt, const char *arg)
@@ -26,9 +26,9 @@ static int record(const char *fmt, const char *arg)
 int VFD8C_LED8C_OpenCom(short port)
 {
     char name[16];
-    if (port < 1 || port > 255)
+    if (port < 0 || port > 255)
         return 0;
-    open_port = port;
+    open_port = 1;
     snprintf(name, sizeof name, "COM%d", port);
     return record("open %s", name);
 }

@@ -19,7 +19,7 @@ public class DeviceTests
     [Fact]
     public void PageShowsTheAmountWithTheLampOfItsTypeOnlyWhileTheDisplayIsOn()
     {
-        Ui.Settings("IsStarDisplay", "open", "DisplayPortNumber", "COM3");
+        Ui.Settings("IsStarDisplay", "open", "DisplayPortNumber", "/dev/ttyS0");
         string[] shown = DisplayAfter(() =>
         {
             Page.Start();
@@ -29,7 +29,7 @@ public class DeviceTests
         });
         Assert.Equal(new[] { "total", "price", "receive", "change", "clear" }, shown.Where(l => l.StartsWith("lamp ")).Select(l => l.Substring(5)));
         Assert.Equal(5, shown.Count(l => l == "show 12.5"));
-        Assert.Equal(5, shown.Count(l => l == "open COM3"));
+        Assert.Equal(5, shown.Count(l => l == "open COM0"));
 
         Ui.Settings("IsStarDisplay", "close");
         string[] off = DisplayAfter(() =>
@@ -43,9 +43,10 @@ public class DeviceTests
     }
 
     [Fact]
-    public void DisplaySettingRefusesOkWithoutPortSavesAndTests()
+    public void DisplaySettingRefusesOkWithoutPortThenTestsAndSavesTheFirstListedPort()
     {
         Ui.Settings("IsStarDisplay", "close", "DisplayPortNumber", "");
+        string listed = null;
         string[] shown = DisplayAfter(() =>
         {
             DisplaySetting form = new DisplaySetting();
@@ -59,20 +60,28 @@ public class DeviceTests
             Assert.Equal("请选择端口号", Ui.LastMessage());
             Assert.Equal("close", Ui.Setting("IsStarDisplay"));
 
-            port.SelectedIndex = port.Items.Add("COM3");
-            Ui.Get<TextBox>(form, "txtTest").Text = "8.8";
+            Assert.True(port.Items.Count > 1, "no serial port listed");
+            port.SelectedIndex = 1;
+            listed = (string)port.SelectedItem;
+            Ui.Get<TextBox>(form, "txtTest").Text = "12.5";
             Ui.Get<ComboBox>(form, "cbTestPort").SelectedIndex = 2;
             Ui.Click(form, "btnTest");
             Ui.Click(form, "btnOK");
             Assert.True(form.IsDisposed || !form.Visible);
             Assert.Equal("open", Ui.Setting("IsStarDisplay"));
-            Assert.Equal("COM3", Ui.Setting("DisplayPortNumber"));
+            Assert.Equal(listed, Ui.Setting("DisplayPortNumber"));
 
             DisplaySetting again = new DisplaySetting();
             again.Show();
             Assert.True(Ui.Get<CheckBox>(again, "ckIsStar").Checked);
+            Assert.Equal(listed, Ui.Get<ComboBox>(again, "cbPort").SelectedItem);
+
+            Page.Start();
+            Page.Call("Display(\"36.8\", 1)");
+            Ui.WaitFor(() => File.ReadAllLines(DisplayFile).Count(l => l == "close") == 2);
         });
-        Assert.Equal(new[] { "open COM3", "clear", "lamp price", "show 8.8", "close" }, shown);
+        string open = "open COM" + System.Text.RegularExpressions.Regex.Match(listed, @"\d+$").Value;
+        Assert.Equal(new[] { open, "clear", "lamp price", "show 12.5", "close", open, "clear", "lamp total", "show 36.8", "close" }, shown);
     }
 
     [Fact]

@@ -28,7 +28,7 @@ namespace BraneTia.WinForms.UI.Common
         }
         public static short getPortNumber(string PortName)
         {
-            return Int16.Parse(PortName.ToLower().Replace("com", ""));
+            return Int16.Parse(System.Text.RegularExpressions.Regex.Match(PortName, @"\d+$").Value);
         }
 
         public void display(decimal data, DisplayType type)
