@@ -80,6 +80,8 @@ public class AutoUpdaterTests
             Assert.True(Ui.WaitFor(() => exit.Text == "启动软件", 15000));
             exit.PerformClick();
         });
+        // The update thread clears update/ after the click; the folder is removed only once it has.
+        Assert.True(Ui.WaitFor(() => Directory.GetFiles(UpdateDir).Length == 0, 3000));
         Assert.Equal("1", Ui.Setting("up"));
         Assert.Equal("1", Ui.Setting("upInfo"));
         Assert.True(Ui.WaitFor(() => MainPrograms().Length > before, 5000), "main program not started");

@@ -20,6 +20,10 @@ static class Ui
     private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
     public static readonly List<string> Messages = new List<string>();
     /// <summary>
+    /// Message boxes closed in the running test.
+    /// </summary>
+    private static readonly List<Form> Closed = new List<Form>();
+    /// <summary>
     /// Windows that outlive a test (the main window that the page tests share).
     /// </summary>
     public static readonly HashSet<Form> Keep = new HashSet<Form>();
@@ -47,6 +51,12 @@ static class Ui
                 finally
                 {
                     closer.Dispose();
+                    // A box shown from a worker thread is taken down on that thread; the test ends once its
+                    // window is gone, the last step of MessageBox.Show, so no window opens here meanwhile.
+                    List<Form> boxes;
+                    lock (Closed) { boxes = Closed.ToList(); Closed.Clear(); }
+                    if (!WaitFor(() => boxes.All(b => !b.IsHandleCreated)) && error == null)
+                        error = new Exception("A message box did not close");
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !Keep.Contains(f)).ToList())
                         f.Dispose();
                     done.Set();
@@ -63,10 +73,17 @@ static class Ui
         foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
         {
             FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (text == null)
+            // A box is taken once it shows (its window then belongs to the thread showing it), and once only.
+            if (text == null || !f.Visible)
                 continue;
+            lock (Closed)
+            {
+                if (Closed.Contains(f))
+                    continue;
+                Closed.Add(f);
+            }
             lock (Messages) Messages.Add((string)text.GetValue(f));
-            // A message box shown from a worker thread runs on that thread.
+            // A message box shown from a worker thread runs on that thread (whose loop may also run this timer).
             if (f.InvokeRequired)
                 f.BeginInvoke(new Action(f.Close));
             else
