@@ -71,23 +71,27 @@ namespace TorbeRo.DalriNor
                     Rectangle rec = new Rectangle(0, 0, this.Width, _height);
                     LinearGradientBrush brush = new LinearGradientBrush(rec, _color1, _color2, LinearGradientMode.Vertical);
                     e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                    brush.Dispose();
 
                     // Painting the solid part after the gradient covers anything the gradient
                     // brush drew below ShadeHeight.
                     Rectangle rec2 = new Rectangle(0, _height, this.Width, this.Height - _height);
                     SolidBrush brush2 = new SolidBrush(_color2);
                     e.Graphics.FillRectangle(brush2, rec2);
+                    brush2.Dispose();
                 }
                 else
                 {
                     LinearGradientBrush brush = new LinearGradientBrush(e.ClipRectangle, _color1, _color2, LinearGradientMode.Vertical);
                     e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                    brush.Dispose();
                 }
             }
             else
             {
                 SolidBrush brush = new SolidBrush(_color2);
                 e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                brush.Dispose();
             }
         }
     }

@@ -91,10 +91,12 @@ namespace AutoUpdate
 
 		private void FileUpdate()
 		{
-			// With no list file the method returns without any callback, leaving the button
-			// disabled and the progress running.
 			if (!File.Exists(listFile))
+			{
+				ExecUpdateHandler handler = UpdateErrorInvoke;
+				BeginInvoke(handler, new object[] { "未找到更新列表文件！" });
 				return;
+			}
 			XmlDocument doc = new XmlDocument();
 			try
 			{
@@ -126,11 +128,11 @@ namespace AutoUpdate
 					string LocalDir = ""; 
 					// \
 					if (Local.IndexOf("\\") != -1)
-						LocalDir = Local.Substring(0, Local.IndexOf("\\") + 1);
+						LocalDir = Local.Substring(0, Local.LastIndexOf("\\") + 1);
 					else
 					// /
 					if (Local.IndexOf("/") != -1)
-						LocalDir = Local.Substring(0, Local.IndexOf("/") + 1);
+						LocalDir = Local.Substring(0, Local.LastIndexOf("/") + 1);
 					if (LocalDir != "")
 					{
 						string localDirPath = ResolveInside(Application.StartupPath, LocalDir);

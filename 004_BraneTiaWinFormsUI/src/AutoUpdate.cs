@@ -136,9 +136,9 @@ namespace BraneTia.WinForms.UI
             {
                 if (item.FileName.ToLower() == "autoupdate.exe") continue;
                 if (!item.IsUpdater)
-                    sb.Append("<item File=\"" + item.FileName + "\" Local=\"" + item.LocalPath + "\" />");
+                    sb.Append("<item File=\"" + System.Security.SecurityElement.Escape(item.FileName) + "\" Local=\"" + System.Security.SecurityElement.Escape(item.LocalPath) + "\" />");
                 else
-                    sb.Append("<item File=\"" + item.FileName + "\" Local=\"" + item.LocalPath + "\" IsUpdate=\"1\"/>");
+                    sb.Append("<item File=\"" + System.Security.SecurityElement.Escape(item.FileName) + "\" Local=\"" + System.Security.SecurityElement.Escape(item.LocalPath) + "\" IsUpdate=\"1\"/>");
             }
             sb.Append("</root>");
             File.WriteAllText(Application.StartupPath + @"\update\list.xml", sb.ToString());
@@ -150,27 +150,46 @@ namespace BraneTia.WinForms.UI
         /// </summary>
         private void CheckStateThread()
         {
-            softUp = new SoftWebService();
-            netVersion = softUp.GetVersion();
-            if (softUp.IsOldVersion(netVersion[0]))
+            try
             {
-                fileList = softUp.GetUpdateFiles();
-                updateLog = softUp.GetUpdateLog();
-                MyInvoke inv = UpdateDialogInvoke; //委托
-                if (this.IsHandleCreated)
-                {//这里加这个判断，以免点击更新窗口，但在与主窗口通讯确认时 ，主窗口没有响应时的报错 
-                    this.BeginInvoke(inv, new object[] { 0.0f, 0 });
+                softUp = new SoftWebService();
+                netVersion = softUp.GetVersion();
+                if (softUp.IsOldVersion(netVersion[0]))
+                {
+                    fileList = softUp.GetUpdateFiles();
+                    updateLog = softUp.GetUpdateLog();
+                    MyInvoke inv = UpdateDialogInvoke; //委托
+                    if (this.IsHandleCreated)
+                    {//这里加这个判断，以免点击更新窗口，但在与主窗口通讯确认时 ，主窗口没有响应时的报错 
+                        this.BeginInvoke(inv, new object[] { 0.0f, 0 });
+                    }
                 }
-            }
-            else
-            {
-                MyInvoke inv2 = UpdateStateInvoke;
-                if (this.IsHandleCreated)
-                {//这里加这个判断，以免点击更新窗口，但在与主窗口通讯确认时 ，主窗口没有响应时的报错 
-                    this.BeginInvoke(inv2, new object[] { 0.0f, 0 });
-                }
+                else
+                {
+                    MyInvoke inv2 = UpdateStateInvoke;
+                    if (this.IsHandleCreated)
+                    {//这里加这个判断，以免点击更新窗口，但在与主窗口通讯确认时 ，主窗口没有响应时的报错 
+                        this.BeginInvoke(inv2, new object[] { 0.0f, 0 });
+                    }
 
+                }
             }
+            catch (Exception ex)
+            {
+                BraneTia.WinForms.UI.Common.ConvertHelper.LogError(ex.ToString());
+                MyInvoke inv3 = UpdateErrorInvoke;
+                if (this.IsHandleCreated)
+                {
+                    this.BeginInvoke(inv3, new object[] { 0.0f, 0 });
+                }
+            }
+        }
+
+        private void UpdateErrorInvoke(float o1, int o2)
+        {
+            this.label_Msg.Text = "检查更新失败，请稍后重试。";
+            label_Msg.ForeColor = Color.Maroon;
+            this.alLoadingProgress1.Stop();
         }
 
         private void UpdateStateInvoke(float o1, int o2)
@@ -245,7 +264,7 @@ namespace BraneTia.WinForms.UI
             {
                 //调启动器.启动器无参数时，从文件夹中读取列表，创建备份。最后覆盖资料
                 Process process = new Process();
-                process.StartInfo.FileName = "AutoUpdate.exe";
+                process.StartInfo.FileName = Path.Combine(Application.StartupPath, "AutoUpdate.exe");
                 process.StartInfo.Arguments = Application.ProductVersion;
                 process.Start();
 

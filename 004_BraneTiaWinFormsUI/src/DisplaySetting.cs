@@ -26,7 +26,7 @@ namespace BraneTia.WinForms.UI
             string isStar = ini.IniReadValue("config", "IsStarDisplay");
             string isStarPort = ini.IniReadValue("config", "DisplayPortNumber");
             // If the saved port is no longer listed, assigning SelectedItem leaves the selection
-            // at -1 rather than the placeholder, so the index-0 checks do not catch it.
+            // at -1 rather than the placeholder, so the checks test for an index of 0 or less.
             if (!string.IsNullOrEmpty(isStarPort)) {
                 cbPort.SelectedItem = isStarPort;
             }
@@ -43,7 +43,7 @@ namespace BraneTia.WinForms.UI
             // A port is required only when the display is enabled; with it disabled the chosen
             // item, possibly the placeholder, is still written as the port.
             if (ckIsStar.Checked) {
-                if (cbPort.SelectedIndex == 0) {
+                if (cbPort.SelectedIndex <= 0) {
                     flag = false;
                     MessageBox.Show("请选择端口号");
                     return;
@@ -86,7 +86,7 @@ namespace BraneTia.WinForms.UI
         /// </summary>
         private void btnTest_Click(object sender, EventArgs e) {
             bool flag = true;
-            if (cbPort.SelectedIndex == 0) {
+            if (cbPort.SelectedIndex <= 0) {
                 flag = false;
                 MessageBox.Show("请选择端口号");
             }
@@ -95,10 +95,10 @@ namespace BraneTia.WinForms.UI
                 MessageBox.Show("请输入测试值");
             }
             decimal tag = 0.00m;
-            // A failed parse leaves tag at 0, so text that is not a number is rejected by the zero
-            // check below; negative values still pass.
+            // A failed parse leaves tag at 0, so text that is not a number is rejected by the check
+            // below, as are zero and negative values.
             decimal.TryParse(txtTest.Text.Trim(),out tag);
-            if (tag == 0.00m) {
+            if (tag <= 0.00m) {
                 flag = false;
                 MessageBox.Show("测试值不正确,请输入大于0正确的数值!");
             }

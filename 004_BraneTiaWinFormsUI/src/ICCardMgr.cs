@@ -181,9 +181,11 @@ namespace BraneTia.WinForms.UI
             else if (ICSwipingType == ICCardSwipingType.ICCardImpair)
             {
                 StringBuilder dataRead = new StringBuilder();
-                // The read result is not checked: if it fails, an empty number is copied to block
-                // 3 after blocks 1 and 2 are cleared.
-                icM1.ICM1ReadMsg(dataRead, 1);
+                if (!icM1.ICM1ReadMsg(dataRead, 1))
+                {
+                    label_Result.Text = "数据读取失败，请重试！";
+                    return;
+                }
                 // The card number is kept in block 3 before blocks 1 and 2 are cleared, then the
                 // form closes with an empty card ID.
                 if (icM1.ICM1WriteMsg("", 1) && icM1.ICM1WriteMsg("", 2) && icM1.ICM1WriteMsg(dataRead.ToString(), 3))
@@ -202,14 +204,15 @@ namespace BraneTia.WinForms.UI
                 StringBuilder dataRead = new StringBuilder();
                 if (icM1.ICM1ReadMsg(dataRead, 1))
                 {
-                    // Only upper-case F is removed, so an all-F block 1 counts as not issued, but
-                    // an all-zero block does not.
-                    if (dataRead.Replace("F", "").ToString() == "")
+                    // The number is block 1 without its F padding; a block of only F or only 0
+                    // counts as not issued, as in the issue check.
+                    string cardID = dataRead.ToString().ToUpper().TrimEnd('F');
+                    if (cardID == "" || dataRead.ToString() == "00000000000000000000000000000000")
                     {
                         label_Result.Text = "此卡还未进行发卡操作，请先发卡！";
                         return;
                     }
-                    ICCardClosed(dataRead.ToString());
+                    ICCardClosed(cardID);
                 }
             }
         }
@@ -262,7 +265,11 @@ namespace BraneTia.WinForms.UI
             else if (ICSwipingType == ICCardSwipingType.ICCardImpair)
             {
                 StringBuilder dataRead = new StringBuilder();
-                ic4442_U.IC4442ReadMsg(dataRead, 1);
+                if (!ic4442_U.IC4442ReadMsg(dataRead, 1))
+                {
+                    label_Result.Text = "数据读取失败，请重试！";
+                    return;
+                }
                 if (ic4442_U.IC4442WriteMsg("", 1) && ic4442_U.IC4442WriteMsg("", 2) && ic4442_U.IC4442WriteMsg(dataRead.ToString(), 3))
                 {
                     ICCardClosed("");
@@ -291,12 +298,13 @@ namespace BraneTia.WinForms.UI
                     return;
                 }
                     
-                if (dataRead.Replace("F", "").ToString() == "")
+                string cardID = dataRead.ToString().ToUpper().TrimEnd('F');
+                if (cardID == "" || dataRead.ToString() == "00000000000000000000000000000000")
                 {
                     label_Result.Text = "此卡还未进行发卡操作，请先发卡！";
                 }
                 else
-                    ICCardClosed(dataRead.ToString());
+                    ICCardClosed(cardID);
             }
         }
 
@@ -348,7 +356,11 @@ namespace BraneTia.WinForms.UI
             else if (ICSwipingType == ICCardSwipingType.ICCardImpair)
             {
                 StringBuilder dataRead = new StringBuilder();
-                ic4442.IC4442ReadMsg(dataRead, 1);
+                if (!ic4442.IC4442ReadMsg(dataRead, 1))
+                {
+                    label_Result.Text = "数据读取失败，请重试！";
+                    return;
+                }
                 if (ic4442.IC4442WriteMsg("", 1) && ic4442.IC4442WriteMsg("", 2) && ic4442.IC4442WriteMsg(dataRead.ToString(), 3))
                 {
                     ICCardClosed("");
@@ -375,12 +387,13 @@ namespace BraneTia.WinForms.UI
                     return;
                 }
                     
-                if (dataRead.Replace("F", "").ToString() == "")
+                string cardID = dataRead.ToString().ToUpper().TrimEnd('F');
+                if (cardID == "" || dataRead.ToString() == "00000000000000000000000000000000")
                 {
                     label_Result.Text = "此卡还未进行发卡操作，请先发卡！";
                     return;
                 }
-                ICCardClosed(dataRead.ToString());
+                ICCardClosed(cardID);
             }
         }
         #region IC卡设备操作

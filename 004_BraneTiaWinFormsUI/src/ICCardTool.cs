@@ -190,9 +190,12 @@ namespace BraneTia.WinForms.UI
                 {
                     StringBuilder str = new StringBuilder();
                     // The old card number is copied into block 3 before blocks 1 and 2 are
-                    // cleared. The read result is ignored, so a failed read copies an empty
-                    // string.
-                    icM1.ICM1ReadMsg(str, 1);
+                    // cleared; a failed read leaves the card as it is.
+                    if (!icM1.ICM1ReadMsg(str, 1))
+                    {
+                        lblResult.Text = "数据读取失败，请重试！";
+                        return;
+                    }
                     if (icM1.ICM1WriteMsg("", 1) && icM1.ICM1WriteMsg("", 2) && icM1.ICM1WriteMsg(str.ToString(), 3))
                     {
                         this.ICCardClosed("");
@@ -208,15 +211,15 @@ namespace BraneTia.WinForms.UI
                     StringBuilder strBld_Level1 = new StringBuilder();
                     if (icM1.ICM1ReadMsg(strBld_Level1, 1))
                     {
-                        // StringBuilder.Replace changes the builder itself. An all-F block means
-                        // the card was never issued, and the number shown afterwards has every
-                        // uppercase F removed.
-                        if (strBld_Level1.Replace("F", "").ToString() == "")
+                        // The number is block 1 without its F padding; a block of only F or
+                        // only 0 means the card was never issued.
+                        string cardID = strBld_Level1.ToString().ToUpper().TrimEnd('F');
+                        if (cardID == "" || strBld_Level1.ToString() == "00000000000000000000000000000000")
                         {
                             this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
                             return;
                         }
-                        this.txtCardID.Text = strBld_Level1.ToString();
+                        this.txtCardID.Text = cardID;
                         this.lblResult.Text = "卡号读取成功!";
                     }
                 }
@@ -271,7 +274,11 @@ namespace BraneTia.WinForms.UI
             else if(ICSwipingType == ICCardSwipingType.初始化)
             {
                 StringBuilder str = new StringBuilder();
-                ic4442_U.IC4442ReadMsg(str, 1);
+                if (!ic4442_U.IC4442ReadMsg(str, 1))
+                {
+                    lblResult.Text = "数据读取失败，请重试！";
+                    return;
+                }
                 if (ic4442_U.IC4442WriteMsg("", 1) && ic4442_U.IC4442WriteMsg("", 2)&& ic4442_U.IC4442WriteMsg(str.ToString(), 3))
                 {
                     this.ICCardClosed("");
@@ -294,14 +301,14 @@ namespace BraneTia.WinForms.UI
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                // Same as for M1: the block is changed in place, so the displayed number has
-                // uppercase F removed.
-                if (sb.Replace("F", "").ToString() == "")
+                // Same as for M1: the number is block 1 without its F padding.
+                string cardID = sb.ToString().ToUpper().TrimEnd('F');
+                if (cardID == "" || sb.ToString() == "00000000000000000000000000000000")
                 {
                     this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
                     return;
                 }
-                this.txtCardID.Text = sb.ToString();
+                this.txtCardID.Text = cardID;
                 this.lblResult.Text = "卡号读取成功!";
             }
         }
@@ -351,7 +358,11 @@ namespace BraneTia.WinForms.UI
             else if (ICSwipingType == ICCardSwipingType.初始化)
             {
                 StringBuilder str = new StringBuilder();
-                ic4442.IC4442ReadMsg(str, 1);
+                if (!ic4442.IC4442ReadMsg(str, 1))
+                {
+                    lblResult.Text = "数据读取失败，请重试！";
+                    return;
+                }
                 if (ic4442.IC4442WriteMsg("", 1) && ic4442.IC4442WriteMsg("", 2) && ic4442.IC4442WriteMsg(str.ToString(), 3))
                 {
                     this.ICCardClosed("");
@@ -373,12 +384,13 @@ namespace BraneTia.WinForms.UI
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                if (sb.Replace("F", "").ToString() == "")
+                string cardID = sb.ToString().ToUpper().TrimEnd('F');
+                if (cardID == "" || sb.ToString() == "00000000000000000000000000000000")
                 {
                     this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
                     return;
                 }
-                this.txtCardID.Text = sb.ToString();
+                this.txtCardID.Text = cardID;
                 this.lblResult.Text = "卡号读取成功!";
             }
         }
@@ -412,7 +424,7 @@ namespace BraneTia.WinForms.UI
         private void ICCardTool_FormClosed(object sender, FormClosedEventArgs e)
         {
             // The timer is stopped before disconnecting so that no tick runs against a closed
-            // reader.
+            // reader; with the disabled type no reader was opened.
             if (_ICCardType == ICCardType.感应式IC卡)
             {
                 this.timer_M1.Stop();
@@ -423,7 +435,7 @@ namespace BraneTia.WinForms.UI
                 this.timer_4442_USB.Stop();
                 ic4442_U.IC4442DisConnect();
             }
-            else
+            else if (_ICCardType == ICCardType.接触式IC卡_串口)
             {
                 this.timer_4442.Stop();
                 ic4442.IC4442DisConnect();

@@ -200,6 +200,7 @@ namespace BraneTia.WinForms.UI
             catch (Exception)
             {
                 MessageBox.Show("上传失败！");
+                return;
             }
             TB_Print_LOGO.Text = basePath + targetName;
 

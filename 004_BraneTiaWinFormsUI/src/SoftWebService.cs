@@ -29,31 +29,39 @@ namespace BraneTia.WinForms.UI
 
         public void CheckAutoUpdate()
         {
-            //获取版本
-            newver = GetVersion();
-            //如果可更新
-            if (IsOldVersion(newver[0]))
+            try
             {
-                //获取文件记录
-                list = GetUpdateFiles();
-                updateLog = GetUpdateLog();
-                if (list.Count > 0)
+                //获取版本
+                newver = GetVersion();
+                //如果可更新
+                if (IsOldVersion(newver[0]))
                 {
-                    FormMessageHandler fm = new FormMessageHandler(InvokeShowUpdate);
-                    MainForm fmf = null;
-                    foreach (Form form in Application.OpenForms)
+                    //获取文件记录
+                    list = GetUpdateFiles();
+                    updateLog = GetUpdateLog();
+                    if (list.Count > 0)
                     {
-                        if (form.Name == "MainForm")
+                        FormMessageHandler fm = new FormMessageHandler(InvokeShowUpdate);
+                        MainForm fmf = null;
+                        foreach (Form form in Application.OpenForms)
                         {
-                            fmf = (MainForm)form;
-                            break;
+                            if (form.Name == "MainForm")
+                            {
+                                fmf = (MainForm)form;
+                                break;
+                            }
+                        }
+                        if (fmf != null)
+                        {
+                            fmf.BeginInvoke(fm, "");
                         }
                     }
-                    if (fmf != null)
-                    {
-                        fmf.BeginInvoke(fm, "");
-                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                // 启动时检查失败不影响使用，只记录日志
+                BraneTia.WinForms.UI.Common.ConvertHelper.LogError(ex.ToString());
             }
         }
 
@@ -126,8 +134,8 @@ namespace BraneTia.WinForms.UI
                 }
                 catch (Exception ex)
                 {
-                    
-                    return list;
+                    // 文件列表不完整时不能更新
+                    throw;
                 }
             }
             return list;
@@ -153,9 +161,9 @@ namespace BraneTia.WinForms.UI
 
             String[] localVerArr = localVer.Split(".".ToCharArray());
             string[] netVerArr = netVer.Split(".".ToCharArray());
-            //比较版本时，把版本号看成是一个运算式，比如2.3.4.5表示成2*255^3+3*255^2+4*255+5,然后比较大小
-            long nowver = long.Parse(localVerArr[0]) * 255 * 255 * 255 + long.Parse(localVerArr[1]) * 255 * 255 + long.Parse(localVerArr[2]) * 255 + long.Parse(localVerArr[3]);
-            long newver = long.Parse(netVerArr[0]) * 255 * 255 * 255 + long.Parse(netVerArr[1]) * 255 * 255 + long.Parse(netVerArr[2]) * 255 + long.Parse(netVerArr[3]);
+            //比较版本时，把版本号看成是一个运算式，比如2.3.4.5表示成2*65536^3+3*65536^2+4*65536+5,然后比较大小（每段最大65535）
+            long nowver = long.Parse(localVerArr[0]) * 65536 * 65536 * 65536 + long.Parse(localVerArr[1]) * 65536 * 65536 + long.Parse(localVerArr[2]) * 65536 + long.Parse(localVerArr[3]);
+            long newver = long.Parse(netVerArr[0]) * 65536 * 65536 * 65536 + long.Parse(netVerArr[1]) * 65536 * 65536 + long.Parse(netVerArr[2]) * 65536 + long.Parse(netVerArr[3]);
 
             return newver > nowver;
         }

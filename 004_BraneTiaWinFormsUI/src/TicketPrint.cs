@@ -124,7 +124,7 @@ namespace BraneTia.WinForms.UI
             {
                 
                 // Any exception here, including ones thrown while pages are drawn inside pd.Print,
-                // is swallowed. Printing then stops with no message to the user.
+                // stops printing; it is logged and shown to the user.
                 try
                 {
                     // The logo path and footer options are read again on every Print call, so
@@ -154,9 +154,10 @@ namespace BraneTia.WinForms.UI
                     pd.Print(); //打印
                     BraneTia.WinForms.UI.Common.ConvertHelper.LogError("打印结束");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    
+                    BraneTia.WinForms.UI.Common.ConvertHelper.LogError(ex.ToString());
+                    System.Windows.Forms.MessageBox.Show("小票打印失败：" + ex.Message);
                 }
             }
         }
@@ -309,6 +310,7 @@ namespace BraneTia.WinForms.UI
                 // The extra pixel keeps the following line from touching the image. The same +1 is
                 // added to every measured line height.
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -520,6 +522,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -669,10 +672,13 @@ namespace BraneTia.WinForms.UI
                     continue;
                 }
                 else
-                if ((endpos + 1 < text.Length) && (text.Substring(endpos, 2) == @"\r\n\"))
+                if ((endpos + 1 < text.Length) && (text.Substring(endpos, 2) == "\r\n"))
                 {
                     ret.Add(text.Substring(beginpos, (endpos - beginpos)));
-                    endpos = i = i + 2;
+                    // The next row starts after the line break; the loop's step lands on its first
+                    // character, so a last character there is still flushed.
+                    endpos = i + 2;
+                    i = i + 1;
                     beginpos = endpos;
                     continue;
                 }
@@ -721,6 +727,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -981,6 +988,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -1077,6 +1085,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -1217,6 +1226,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -1338,6 +1348,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -1483,6 +1494,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -1507,7 +1519,7 @@ namespace BraneTia.WinForms.UI
             //定义打印列位置
             float nextcol = left;
             // The first table prints only when the first bill code is present and at least one row
-            // qualified for listp. It shows ReservedNumber2 in its last column.
+            // qualified for listp. It shows ReservedNumber1 in its last column.
             if (!string.IsNullOrEmpty(data.pBillCode) && listp.Count > 0)
             {
                 //打印商品名
@@ -1537,7 +1549,7 @@ namespace BraneTia.WinForms.UI
                     e.Graphics.DrawString(row.ReservedNumber.ToString(), ssfont, Brushes.Black, nextcol, i);
                     nextcol += w * 0.2f;
                     //打印增溢
-                    e.Graphics.DrawString(row.ReservedNumber2.ToString(), ssfont, Brushes.Black, nextcol, i);
+                    e.Graphics.DrawString(row.ReservedNumber1.ToString(), ssfont, Brushes.Black, nextcol, i);
                     i += (int)e.Graphics.MeasureString(row.GoodsPrice, ssfont).Height + 1;
                 }
             }
@@ -1546,7 +1558,7 @@ namespace BraneTia.WinForms.UI
             // margin.
             nextcol = left;
             // The second table has the same conditions, but uses the second bill code and listl.
-            // It shows ReservedNumber1 in its last column.
+            // It shows ReservedNumber2 in its last column.
             if (!string.IsNullOrEmpty(data.lBillCode) && listl.Count > 0)
             {
                 //打印商品名
@@ -1575,7 +1587,7 @@ namespace BraneTia.WinForms.UI
                     e.Graphics.DrawString(row.ReservedNumber.ToString(), ssfont, Brushes.Black, nextcol, i);
                     nextcol += w * 0.2f;
                     //打印报损
-                    e.Graphics.DrawString(row.ReservedNumber1.ToString(), ssfont, Brushes.Black, nextcol, i);
+                    e.Graphics.DrawString(row.ReservedNumber2.ToString(), ssfont, Brushes.Black, nextcol, i);
                     i += (int)e.Graphics.MeasureString(row.GoodsPrice, ssfont).Height + 1;
                 }
             }
@@ -1644,6 +1656,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -1754,6 +1767,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 
@@ -1859,6 +1873,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 int h = (int)((float)w / (float)img.Width * (float)img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
+                img.Dispose();
                 i += h + 1;
             }
 

@@ -61,12 +61,12 @@ public class AutoUpdaterTests
         File.WriteAllText(Path.Combine(UpdateDir, "top.txt"), "top");
         File.WriteAllText(Path.Combine(UpdateDir, "data.txt"), "data");
         BuildSetup(Path.Combine(UpdateDir, "setup.exe"), "已完成");
-        string message = RunUpdate("<root><item File=\"top.txt\" Local=\"updtest-top.txt\"/><item File=\"data.txt\" Local=\"updtest\\data.txt\"/>"
+        string message = RunUpdate("<root><item File=\"top.txt\" Local=\"updtest-top.txt\"/><item File=\"data.txt\" Local=\"updtest\\sub\\data.txt\"/>"
             + "<item File=\"setup.exe\" Local=\"updtest-setup.exe\" IsUpdate=\"1\"/></root>");
 
         Assert.Equal("恭喜，您的软件已经升级到最新版本！|启动软件", message);
         Assert.Equal("top", File.ReadAllText(Path.Combine(AppDir, "updtest-top.txt")));
-        Assert.Equal("data", File.ReadAllText(Path.Combine(AppDir, "updtest", "data.txt")));
+        Assert.Equal("data", File.ReadAllText(Path.Combine(AppDir, "updtest", "sub", "data.txt")));
         Assert.True(File.Exists(Path.Combine(AppDir, "setup-ran.txt")));
         Assert.Empty(Directory.GetFiles(UpdateDir));
 

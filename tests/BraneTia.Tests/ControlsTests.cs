@@ -56,6 +56,29 @@ public class ControlsTests
     }
 
     [Fact]
+    public void MenuListsTakeAClearedSelectionAndADoubleClickWithNoRowSelected()
+    {
+        Ui.Run(() =>
+        {
+            Form form = new Form { ClientSize = new Size(300, 200) };
+            ALListBox list = new ALListBox { Bounds = new Rectangle(0, 0, 150, 200), ItemHeight = 40 };
+            list.Items.Add(new AlListBoxItem("会员", null, null));
+            SubListBox sub = new SubListBox { Bounds = new Rectangle(150, 0, 150, 200), ItemHeight = 32 };
+            sub.Items.Add(new SubListBoxItem("充值", null, null));
+            form.Controls.Add(list);
+            form.Controls.Add(sub);
+            form.Show();
+            foreach (ListBox box in new ListBox[] { list, sub })
+            {
+                box.SelectedIndex = 0;
+                box.SelectedIndex = -1;
+                Ui.Call(box, "OnDoubleClick", System.EventArgs.Empty);
+                Assert.Equal(-1, box.SelectedIndex);
+            }
+        });
+    }
+
+    [Fact]
     public void SplitLabelShadeTabPageImageButtonAndListViewDraw()
     {
         Ui.Run(() =>

@@ -60,9 +60,9 @@ public class ICCardTests
             number.Text = "ab";
             Ui.Click(tool, "btnWriteCard");
             Assert.Equal("发卡卡号不能为空且最低设置3位数卡号！", Ui.LastMessage());
-            number.Text = "12345";
+            number.Text = "12F45";
             Ui.Click(tool, "btnWriteCard");
-            Assert.True(Ui.WaitFor(() => result.Text == "卡号读取成功!" && number.Text == "12345"), result.Text);
+            Assert.True(Ui.WaitFor(() => result.Text == "卡号读取成功!" && number.Text == "12F45"), result.Text + " " + number.Text);
 
             KeyPressEventArgs letter = new KeyPressEventArgs('a');
             Ui.Call(tool, "txtCardID_KeyPress", number, letter);
@@ -79,7 +79,7 @@ public class ICCardTests
     {
         string card = BlankCard();
         byte[] issued = Enumerable.Repeat((byte)0xFF, 32 + 64).ToArray();
-        new byte[] { 0x66, 0x01, 0x23, 0x45 }.CopyTo(issued, 32 + 16);
+        new byte[] { 0x66, 0x01, 0xF3, 0x45 }.CopyTo(issued, 32 + 16);
         new byte[] { 0x20, 0x26, 0x12, 0x13 }.CopyTo(issued, 32 + 32);
         File.WriteAllBytes(card, issued);
         Ui.Run(() =>
@@ -92,7 +92,7 @@ public class ICCardTests
 
             Ui.Settings("IsEnableICCard", "1", "ICCardType", "1");
             Ui.Call(Page.View, "OnKeyDown", new KeyEventArgs(Keys.F2));
-            Assert.True(Ui.WaitFor(() => Page.Scripts.Contains("ICCardReaded('66012345')")), Page.Scripts);
+            Assert.True(Ui.WaitFor(() => Page.Scripts.Contains("ICCardReaded('6601F345')")), Page.Scripts);
             Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<ICCardMgr>().Any()));
         });
     }

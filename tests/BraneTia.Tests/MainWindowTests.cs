@@ -76,6 +76,16 @@ public class MainWindowTests
         {
             Page.Start();
             Ui.WithDialog<ICCardTool>(() => Menu("IC卡工具").PerformClick(), tool => Assert.Equal(BraneTia.ICCard.ICCardType.接触式IC卡_USB, tool._ICCardType));
+
+            // IC cards off: the tool says there is no reader and closes, without an error on the UI thread.
+            System.Exception error = null;
+            System.Threading.ThreadExceptionEventHandler record = (s, e) => error = e.Exception;
+            Application.ThreadException += record;
+            new ICCardTool { _ICCardType = BraneTia.ICCard.ICCardType.未启用 }.Show();
+            Application.ThreadException -= record;
+            Assert.StartsWith("未检测到正确的IC卡设备", Ui.LastMessage());
+            Assert.Null(error);
+            Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<ICCardTool>().Any(f => f.Visible)));
         });
     }
 

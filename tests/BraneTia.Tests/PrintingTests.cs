@@ -47,7 +47,7 @@ public class PrintingTests
     [InlineData(108, "商品进货", "供应商：供货商甲")]
     [InlineData(109, "商品退货", "拿铁咖啡")]
     [InlineData(110, "商品调拨", "调入店：二号店")]
-    [InlineData(111, "库存盘点", "增溢单号：P2026121301")]
+    [InlineData(111, "库存盘点", "增溢30.0053单价库存报损30.0052")]
     [InlineData(200, "会员充值（重打）", "到账金额：55")]
     [InlineData(201, "会员充次（重打）", "拿铁咖啡")]
     [InlineData(300, "积分变动", "变动积分：20")]
@@ -98,16 +98,22 @@ public class PrintingTests
     }
 
     [Fact]
-    public void EmptyReceiptIsRefusedWithoutPrinting()
+    public void EmptyReceiptIsRefusedAndAFailedPrintIsReportedWithoutPrinting()
     {
-        Ui.Settings("PrinterName", "Receipt");
+        Ui.Settings("PrinterName", "Receipt", "PrinterNumber", "1", "PrinterSize", "1", "Print_LOGO", "", "Print_CHK", "1,1,1,1,");
         int job = Printout.LastJob();
         Ui.Run(() =>
         {
             Page.Start();
             Page.Call("print('', 102)");
             Assert.True(Ui.WaitFor(() => Ui.LastMessage() == "小票打印数据为空"));
+
+            // A logo that is gone stops the job.
+            Ui.Settings("Print_LOGO", Path.Combine(Ui.TempFolder(), "gone.bmp"));
+            Page.Call("print('" + Json + "', 102)");
+            Assert.True(Ui.WaitFor(() => (Ui.LastMessage() ?? "").StartsWith("小票打印失败：")), Ui.LastMessage());
         });
+        Ui.Settings("Print_LOGO", "");
         Assert.Equal(job, Printout.LastJob());
     }
 

@@ -57,18 +57,23 @@ class UpdateServer : IDisposable
 public class UpdateTests
 {
     [Theory]
-    [InlineData("1.0.0.2", true)]
-    [InlineData("0.9.9.9", false)]
-    public void MainProgramChecksForANewerVersionAtStart(string served, bool newer)
+    [InlineData("1.0.0.2", true, true)]
+    [InlineData("0.9.9.9", false, true)]
+    [InlineData("1.0.0.2", true, false)]
+    public void MainProgramChecksForANewerVersionAtStart(string served, bool newer, bool withLog)
     {
         Ui.Settings("CompCode", BraneTia.Common.DESEncryptHelper.Encrypt("demo01", "CHANGEME"));
         using (UpdateServer server = new UpdateServer(served))
         {
+            if (!withLog)
+                File.Delete(Path.Combine(server.Data, "updateLog_BraneTia.txt"));
             ProcessStartInfo info = new ProcessStartInfo("mono", "BraneTia.WinForms.UI.exe") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             using (Process main = Process.Start(info))
             {
                 Ui.WaitFor(() => server.Log.Contains(newer ? "GET /AutoUpdate/updateLog_BraneTia.txt" : "POST /Service.asmx"), 15000);
                 Ui.Pump(1500);
+                // A failed check leaves the program running.
+                Assert.False(main.HasExited);
                 main.Kill();
                 Assert.Equal(newer, server.Log.Contains("GET /AutoUpdate/updateLog_BraneTia.txt"));
                 Assert.Equal(newer ? 2 : 1, server.Log.Split('\n').Count(l => l.Contains("POST /Service.asmx")));
@@ -112,7 +117,7 @@ public class UpdateTests
     }
 
     [Fact]
-    public void WithTheServerDownTheUpdateCommandSaysAlreadyLatest()
+    public void WithTheServerDownTheUpdateCommandSaysAlreadyLatestAndAFailedCheckIsShown()
     {
         Ui.Run(() =>
         {
@@ -121,6 +126,17 @@ public class UpdateTests
             Label message = Ui.Get<Label>(form, "label_Msg");
             Assert.True(Ui.WaitFor(() => message.Text == "当前已是最新版本，无需更新。", 10000), message.Text);
         });
+        using (UpdateServer server = new UpdateServer("1.0.0.2"))
+        {
+            File.Delete(Path.Combine(server.Data, "updateLog_BraneTia.txt"));
+            Ui.Run(() =>
+            {
+                BraneTia.WinForms.UI.AutoUpdate form = new BraneTia.WinForms.UI.AutoUpdate();
+                form.Show();
+                Label message = Ui.Get<Label>(form, "label_Msg");
+                Assert.True(Ui.WaitFor(() => message.Text == "检查更新失败，请稍后重试。", 10000), message.Text);
+            });
+        }
     }
 
     [Fact]

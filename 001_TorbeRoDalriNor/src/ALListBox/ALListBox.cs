@@ -15,8 +15,8 @@ namespace TorbeRo.DalriNor.ALListBox
     {
         #region 成员变量
         /// <summary>
-        /// Item currently under the mouse; set only by OnMouseMove and never cleared, so the last
-        /// hovered row stays highlighted after the pointer leaves the list.
+        /// Item currently under the mouse; set by OnMouseMove and cleared when the pointer moves
+        /// off the rows or leaves the list.
         /// </summary>
         public AlListBoxItem mouseitem;
         /// <summary>
@@ -95,7 +95,8 @@ namespace TorbeRo.DalriNor.ALListBox
                 // GetItemRectangle throws if SelectedIndex is outside the base item range, so the
                 // two item lists must stay the same length.
                 Rectangle rect = this.GetItemRectangle(this.SelectedIndex);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(20, 0, 0, 0)), rect);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(20, 0, 0, 0)))
+                    g.FillRectangle(fill, rect);
 
                 Image img = this.Items[this.SelectedIndex].Image_Hover;
                 if (img != null)
@@ -109,8 +110,13 @@ namespace TorbeRo.DalriNor.ALListBox
 
                 // Text starts 60 px in and a third of ItemHeight down; the arrow is another 110 px
                 // to the right, at 170 px, so text longer than about 110 px runs into it.
-                g.DrawString(this.Items[this.SelectedIndex].Text, new System.Drawing.Font("微软雅黑", 12), new SolidBrush(col), rect.Left + 40 + 20, rect.Top + ItemHeight / 3);
-                g.DrawString("》", new System.Drawing.Font("微软雅黑", 12, System.Drawing.FontStyle.Bold), new SolidBrush(col), rect.Left + 40 + 20 + 110, rect.Top + ItemHeight / 3);
+                using (Font font = new System.Drawing.Font("微软雅黑", 12))
+                using (Font boldFont = new System.Drawing.Font("微软雅黑", 12, System.Drawing.FontStyle.Bold))
+                using (SolidBrush textBrush = new SolidBrush(col))
+                {
+                    g.DrawString(this.Items[this.SelectedIndex].Text, font, textBrush, rect.Left + 40 + 20, rect.Top + ItemHeight / 3);
+                    g.DrawString("》", boldFont, textBrush, rect.Left + 40 + 20 + 110, rect.Top + ItemHeight / 3);
+                }
             }
             for (int i = 0; i < this.Items.Count; i++)
             {
@@ -136,8 +142,12 @@ namespace TorbeRo.DalriNor.ALListBox
                             g.InterpolationMode = InterpolationMode.HighQualityBilinear;
                             g.DrawImage(img, new Rectangle(rect.X + 12, rect.Y + ItemHeight / 4, img.Size.Width, img.Size.Height));
                         }
-                        g.DrawString(item.Text, new System.Drawing.Font("微软雅黑", 12), new SolidBrush(drawColor), rect.Left + 40 + 20, rect.Top + ItemHeight / 3);
-                        g.DrawString("》", new System.Drawing.Font("微软雅黑", 12), new SolidBrush(drawColor), rect.Left + 40 + 20 + 110, rect.Top + ItemHeight / 3);
+                        using (Font font = new System.Drawing.Font("微软雅黑", 12))
+                        using (SolidBrush textBrush = new SolidBrush(drawColor))
+                        {
+                            g.DrawString(item.Text, font, textBrush, rect.Left + 40 + 20, rect.Top + ItemHeight / 3);
+                            g.DrawString("》", font, textBrush, rect.Left + 40 + 20 + 110, rect.Top + ItemHeight / 3);
+                        }
                     }
                 }
                 // The hovered row is painted over its normal drawing, except when it is also the
@@ -154,8 +164,12 @@ namespace TorbeRo.DalriNor.ALListBox
                             g.InterpolationMode = InterpolationMode.HighQualityBilinear;
                             g.DrawImage(hover, new Rectangle(rect.X + 12, rect.Y + ItemHeight / 4, hover.Size.Width, hover.Size.Height));
                         }
-                        g.DrawString(item.Text, new System.Drawing.Font("微软雅黑", 12), new SolidBrush(drawColor), rect.Left + 40 + 20, rect.Top + ItemHeight / 3);
-                        g.DrawString("》", new System.Drawing.Font("微软雅黑", 12), new SolidBrush(drawColor), rect.Left + 40 + 20 + 110, rect.Top + ItemHeight / 3);
+                        using (Font font = new System.Drawing.Font("微软雅黑", 12))
+                        using (SolidBrush textBrush = new SolidBrush(drawColor))
+                        {
+                            g.DrawString(item.Text, font, textBrush, rect.Left + 40 + 20, rect.Top + ItemHeight / 3);
+                            g.DrawString("》", font, textBrush, rect.Left + 40 + 20 + 110, rect.Top + ItemHeight / 3);
+                        }
                     }
                 }
             }
@@ -188,20 +202,25 @@ namespace TorbeRo.DalriNor.ALListBox
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            // Throws when SelectedIndex is -1 (for example after the selection is cleared),
-            // because the item indexer receives -1.
-            AlListBoxItem item = this.Items[this.SelectedIndex];
+            // SelectedIndex is -1 once the selection is cleared.
+            if (this.SelectedIndex != -1)
+            {
+                AlListBoxItem item = this.Items[this.SelectedIndex];
+            }
             this.Invalidate();
         }
 
         protected override void OnDoubleClick(EventArgs e)
         {
             base.OnDoubleClick(e);
-            AlListBoxItem item = this.Items[this.SelectedIndex];
+            if (this.SelectedIndex != -1)
+            {
+                AlListBoxItem item = this.Items[this.SelectedIndex];
+            }
         }
         /// <summary>
         /// Hit-tests every row; invalidates only when the hovered item changes, not on every mouse
-        /// movement.
+        /// movement. Below the last row nothing is hovered.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
@@ -216,9 +235,21 @@ namespace TorbeRo.DalriNor.ALListBox
                         this.mouseitem = this.Items[i];
                         this.Invalidate();
                     }
+                    return;
                 }
 
             }
+            if (this.mouseitem != null)
+            {
+                this.mouseitem = null;
+                this.Invalidate();
+            }
+        }
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            this.mouseitem = null;
+            this.Invalidate();
         }
         protected override void OnDragOver(DragEventArgs e)
         {

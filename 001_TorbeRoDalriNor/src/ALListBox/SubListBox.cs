@@ -15,8 +15,8 @@ namespace TorbeRo.DalriNor.ALListBox
     {
         #region 成员变量
         /// <summary>
-        /// Item currently under the mouse; set only by OnMouseMove and never cleared, so the last
-        /// hovered row keeps its hover look after the pointer leaves.
+        /// Item currently under the mouse; set by OnMouseMove and cleared when the pointer moves
+        /// off the rows or leaves the list.
         /// </summary>
         public SubListBoxItem mouseitem;
         
@@ -85,7 +85,8 @@ namespace TorbeRo.DalriNor.ALListBox
                 // must stay the same length.
                 Rectangle rect = this.GetItemRectangle(this.SelectedIndex);
 
-                g.FillRectangle(new SolidBrush(Color.FromArgb(200, 0, 0, 0)), rect);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(200, 0, 0, 0)))
+                    g.FillRectangle(fill, rect);
                 Image img = this.Items[this.SelectedIndex].Image_Hover;
                 if (img != null)
                 {
@@ -97,7 +98,9 @@ namespace TorbeRo.DalriNor.ALListBox
                 Color col = Color.FromArgb(69,200,220);
                 // Text starts 60 px in and a quarter of ItemHeight down; there is no arrow in the
                 // sub-menu.
-                g.DrawString(this.Items[this.SelectedIndex].Text, new System.Drawing.Font("微软雅黑", 11,FontStyle.Bold), new SolidBrush(col), rect.Left + 40 + 20, rect.Top + ItemHeight / 4);
+                using (Font font = new System.Drawing.Font("微软雅黑", 11,FontStyle.Bold))
+                using (SolidBrush textBrush = new SolidBrush(col))
+                    g.DrawString(this.Items[this.SelectedIndex].Text, font, textBrush, rect.Left + 40 + 20, rect.Top + ItemHeight / 4);
             }
             for (int i = 0; i < this.Items.Count; i++)
             {
@@ -122,7 +125,9 @@ namespace TorbeRo.DalriNor.ALListBox
                             g.InterpolationMode = InterpolationMode.HighQualityBilinear;
                             g.DrawImage(img, new Rectangle(rect.X + 20, rect.Y + ItemHeight / 4, img.Width, img.Height));
                         }
-                        g.DrawString(item.Text, new System.Drawing.Font("微软雅黑", 11,FontStyle.Bold), new SolidBrush(drawColor), rect.Left + 40 + 20, rect.Top + ItemHeight / 4);
+                        using (Font font = new System.Drawing.Font("微软雅黑", 11,FontStyle.Bold))
+                        using (SolidBrush textBrush = new SolidBrush(drawColor))
+                            g.DrawString(item.Text, font, textBrush, rect.Left + 40 + 20, rect.Top + ItemHeight / 4);
 
                     }
                 }
@@ -142,7 +147,9 @@ namespace TorbeRo.DalriNor.ALListBox
                             g.InterpolationMode = InterpolationMode.HighQualityBilinear;
                             g.DrawImage(hover, new Rectangle(rect.X + 20, rect.Y + ItemHeight / 4, hover.Width, hover.Height));
                         }
-                        g.DrawString(item.Text, new System.Drawing.Font("微软雅黑", 11,FontStyle.Bold), new SolidBrush(drawColor), rect.Left + 40 + 20, rect.Top + ItemHeight / 4);
+                        using (Font font = new System.Drawing.Font("微软雅黑", 11,FontStyle.Bold))
+                        using (SolidBrush textBrush = new SolidBrush(drawColor))
+                            g.DrawString(item.Text, font, textBrush, rect.Left + 40 + 20, rect.Top + ItemHeight / 4);
 
                     }
                 }
@@ -175,20 +182,25 @@ namespace TorbeRo.DalriNor.ALListBox
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            // Throws when SelectedIndex is -1, because the item indexer receives -1 after the
-            // selection is cleared.
-            SubListBoxItem item = this.Items[this.SelectedIndex];
+            // SelectedIndex is -1 once the selection is cleared.
+            if (this.SelectedIndex != -1)
+            {
+                SubListBoxItem item = this.Items[this.SelectedIndex];
+            }
             this.Invalidate();
         }
 
         protected override void OnDoubleClick(EventArgs e)
         {
             base.OnDoubleClick(e);
-            SubListBoxItem item = this.Items[this.SelectedIndex];
+            if (this.SelectedIndex != -1)
+            {
+                SubListBoxItem item = this.Items[this.SelectedIndex];
+            }
         }
         /// <summary>
         /// Invalidates only when the row under the pointer changes, so plain movement within one
-        /// row does not repaint.
+        /// row does not repaint. Below the last row nothing is hovered.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
@@ -203,9 +215,21 @@ namespace TorbeRo.DalriNor.ALListBox
                         this.mouseitem = this.Items[i];
                         this.Invalidate();
                     }
+                    return;
                 }
 
             }
+            if (this.mouseitem != null)
+            {
+                this.mouseitem = null;
+                this.Invalidate();
+            }
+        }
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            this.mouseitem = null;
+            this.Invalidate();
         }
         protected override void OnDragOver(DragEventArgs e)
         {

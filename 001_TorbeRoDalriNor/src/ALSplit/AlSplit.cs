@@ -81,9 +81,11 @@ namespace TorbeRo.DalriNor.ALSplit
             // Measuring the text decides where the right-hand segment starts, so longer captions
             // push it further right.
             Size size = e.Graphics.MeasureString(this.Text, this.Font).ToSize();
-            e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.FontColor), startX + 2, 0);
+            using (SolidBrush brush = new SolidBrush(this.FontColor))
+                e.Graphics.DrawString(this.Text, this.Font, brush, startX + 2, 0);
             // For example, text 40 pixels wide starts the right segment at 10 + 40 + 4 = 54.
             e.Graphics.DrawLine(pen, startX + size.Width + 4, y, this.Right, y);
+            pen.Dispose();
         }
     }
 }

@@ -173,6 +173,8 @@ namespace TorbeRo.DalriNor.ImageButton
             // 70 gives x = -10, and it is clipped on both sides.
             x = (Width - strSize.Width) / 2;            
             e.Graphics.DrawString(_text, font,foreBrush, x, y);
+            foreBrush.Dispose();
+            font.Dispose();
         }
 
         /// <summary>

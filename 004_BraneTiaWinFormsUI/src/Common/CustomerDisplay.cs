@@ -23,7 +23,10 @@ namespace BraneTia.WinForms.UI.Common
                 throw new Exception("端口号错误，请确认连接。");
             LED8C_Lib.VFD8C_LED8C_Clear();
             if (!LED8C_Lib.VFD8C_LED8C_DisplayNum(data.ToString()))
+            {
+                LED8C_Lib.VFD8C_LED8C_CloseCom();
                 throw new Exception("无法写入客显，请确认客显是否运行正常。");
+            }
             LED8C_Lib.VFD8C_LED8C_CloseCom();
         }
         public static short getPortNumber(string PortName)
@@ -38,7 +41,10 @@ namespace BraneTia.WinForms.UI.Common
             LED8C_Lib.VFD8C_LED8C_Clear();
             LED8C_Lib.VFD8C_LED8C_DisplayChar((short)type);
             if (!LED8C_Lib.VFD8C_LED8C_DisplayNum(Math.Round(data, 2).ToString()))
+            {
+                LED8C_Lib.VFD8C_LED8C_CloseCom();
                 throw new Exception("无法写入客显，请确认客显是否运行正常。");
+            }
             LED8C_Lib.VFD8C_LED8C_CloseCom();
         }
         public void Reset()
@@ -56,7 +62,10 @@ namespace BraneTia.WinForms.UI.Common
             LED8C_Lib.VFD8C_LED8C_Clear();
             LED8C_Lib.VFD8C_LED8C_DisplayChar((short)type);
             if (!LED8C_Lib.VFD8C_LED8C_DisplayNum(Math.Round(data, 2).ToString()))
+            {
+                LED8C_Lib.VFD8C_LED8C_CloseCom();
                 throw new Exception("无法写入客显，请确认客显是否运行正常。");
+            }
             LED8C_Lib.VFD8C_LED8C_CloseCom();
         }
 
