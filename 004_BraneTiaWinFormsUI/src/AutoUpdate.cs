@@ -99,8 +99,8 @@ namespace BraneTia.WinForms.UI
         /// </summary>
         private void client_DownloadProgressChanged(object sender, DownloadEventArgs e)
         {
-            //记录下载进度
-            percent = (float)e.BytesReceived / (float)e.TotalBytes;
+            //记录下载进度（空文件即已下载完成）
+            percent = e.TotalBytes == 0 ? 1 : (float)e.BytesReceived / (float)e.TotalBytes;
             //调方法改变下载进度条
             UpdateProgress();
         }

@@ -132,8 +132,8 @@ namespace BraneTia.WinForms.UI
                     // image.
                     _printLogo = new INIFile().IniReadValue("config", "Print_LOGO");
                     // The settings value is split on commas with no trimming, so " 1" does not
-                    // match "1".
-                    _printCHK = new INIFile().IniReadValue("config", "Print_CHK").Split(',');
+                    // match "1". Options not saved yet read as off, as in the printer setting.
+                    _printCHK = (new INIFile().IniReadValue("config", "Print_CHK") + ",,,,").Split(',');
                     PrintDocument pd = new PrintDocument();
                     pd.PrinterSettings.PrinterName = new INIFile().IniReadValue("config", "PrinterName");
                     BraneTia.WinForms.UI.Common.ConvertHelper.LogError(pd.PrinterSettings.PrinterName);

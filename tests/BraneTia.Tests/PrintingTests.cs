@@ -76,7 +76,7 @@ public class PrintingTests
         string logo = Path.Combine(Ui.TempFolder(), "logo.bmp");
         using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(40, 20))
             bmp.Save(logo, System.Drawing.Imaging.ImageFormat.Bmp);
-        Ui.Settings("PrinterNumber", "3", "PrinterSize", "2", "Print_LOGO", logo, "Print_CHK", "0,0,0,0,");
+        Ui.Settings("PrinterNumber", "3", "PrinterSize", "2", "Print_LOGO", logo, "Print_CHK", "");
         Printout wide = PrintFromPage(Json, 102);
 
         Assert.Equal(1, narrow.Copies);

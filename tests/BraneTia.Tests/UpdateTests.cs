@@ -27,6 +27,7 @@ class UpdateServer : IDisposable
             string folder = Path.Combine(Data, "BraneTia", version);
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             File.WriteAllText(Path.Combine(folder, "readme.txt"), "readme " + version);
+            File.WriteAllText(Path.Combine(folder, "empty.txt"), "");
             File.WriteAllText(Path.Combine(folder, "sub", "x.txt"), new string('x', 20000));
             File.WriteAllBytes(Path.Combine(folder, "setup.exe"), new byte[] { 1, 2, 3 });
         }
@@ -103,7 +104,7 @@ public class UpdateTests
                 Button next = Ui.Get<Button>(form, "Button_Next");
                 next.PerformClick();
                 Assert.True(Ui.WaitFor(() => next.Text == "安装更新" && next.Enabled, 15000));
-                Assert.Equal("3", Ui.Get<Label>(form, "label_CurrentIndex").Text);
+                Assert.Equal("4", Ui.Get<Label>(form, "label_CurrentIndex").Text);
                 Assert.Equal("100.00%", Ui.Get<Label>(form, "label_Percent").Text);
             });
             string list = File.ReadAllText(Path.Combine(updateDir, "list.xml"));
@@ -111,6 +112,7 @@ public class UpdateTests
             Assert.Contains("<item File=\"x.txt\" Local=\"sub/x.txt\" />", list);
             Assert.Contains("<item File=\"setup.exe\" Local=\"setup.exe\" IsUpdate=\"1\"/>", list);
             Assert.Equal("readme 1.0.0.2", File.ReadAllText(Path.Combine(updateDir, "readme.txt")));
+            Assert.Equal(0, new FileInfo(Path.Combine(updateDir, "empty.txt")).Length);
             Assert.Equal(20000, new FileInfo(Path.Combine(updateDir, "x.txt")).Length);
         }
         Directory.Delete(updateDir, true);
