@@ -81,7 +81,7 @@ namespace AutoUpdate
                 ini.IniWriteValue("config", "up", "1");
                 ini.IniWriteValue("config", "upInfo", "1");
                 Process p = new Process();
-                p.StartInfo.FileName = "BraneTia.WinForms.UI.exe";
+                p.StartInfo.FileName = Path.Combine(Application.StartupPath, "BraneTia.WinForms.UI.exe");
                 p.Start();
                 Application.Exit();
             }
