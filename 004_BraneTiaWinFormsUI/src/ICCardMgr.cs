@@ -204,10 +204,8 @@ namespace BraneTia.WinForms.UI
                 StringBuilder dataRead = new StringBuilder();
                 if (icM1.ICM1ReadMsg(dataRead, 1))
                 {
-                    // The number is block 1 without its F padding; a block of only F or only 0
-                    // counts as not issued, as in the issue check.
-                    string cardID = dataRead.ToString().ToUpper().TrimEnd('F');
-                    if (cardID == "" || dataRead.ToString() == "00000000000000000000000000000000")
+                    string cardID = ICCardBlock.CardNumber(dataRead.ToString());
+                    if (cardID == "")
                     {
                         label_Result.Text = "此卡还未进行发卡操作，请先发卡！";
                         return;
@@ -298,8 +296,8 @@ namespace BraneTia.WinForms.UI
                     return;
                 }
                     
-                string cardID = dataRead.ToString().ToUpper().TrimEnd('F');
-                if (cardID == "" || dataRead.ToString() == "00000000000000000000000000000000")
+                string cardID = ICCardBlock.CardNumber(dataRead.ToString());
+                if (cardID == "")
                 {
                     label_Result.Text = "此卡还未进行发卡操作，请先发卡！";
                 }
@@ -387,8 +385,8 @@ namespace BraneTia.WinForms.UI
                     return;
                 }
                     
-                string cardID = dataRead.ToString().ToUpper().TrimEnd('F');
-                if (cardID == "" || dataRead.ToString() == "00000000000000000000000000000000")
+                string cardID = ICCardBlock.CardNumber(dataRead.ToString());
+                if (cardID == "")
                 {
                     label_Result.Text = "此卡还未进行发卡操作，请先发卡！";
                     return;

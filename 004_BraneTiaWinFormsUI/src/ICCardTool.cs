@@ -211,10 +211,8 @@ namespace BraneTia.WinForms.UI
                     StringBuilder strBld_Level1 = new StringBuilder();
                     if (icM1.ICM1ReadMsg(strBld_Level1, 1))
                     {
-                        // The number is block 1 without its F padding; a block of only F or
-                        // only 0 means the card was never issued.
-                        string cardID = strBld_Level1.ToString().ToUpper().TrimEnd('F');
-                        if (cardID == "" || strBld_Level1.ToString() == "00000000000000000000000000000000")
+                        string cardID = ICCardBlock.CardNumber(strBld_Level1.ToString());
+                        if (cardID == "")
                         {
                             this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
                             return;
@@ -301,9 +299,8 @@ namespace BraneTia.WinForms.UI
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                // Same as for M1: the number is block 1 without its F padding.
-                string cardID = sb.ToString().ToUpper().TrimEnd('F');
-                if (cardID == "" || sb.ToString() == "00000000000000000000000000000000")
+                string cardID = ICCardBlock.CardNumber(sb.ToString());
+                if (cardID == "")
                 {
                     this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
                     return;
@@ -384,8 +381,8 @@ namespace BraneTia.WinForms.UI
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                string cardID = sb.ToString().ToUpper().TrimEnd('F');
-                if (cardID == "" || sb.ToString() == "00000000000000000000000000000000")
+                string cardID = ICCardBlock.CardNumber(sb.ToString());
+                if (cardID == "")
                 {
                     this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
                     return;

@@ -17,6 +17,14 @@ namespace BraneTia.ICCard
             return sb.ToString();
         }
 
+        /// <summary>
+        /// 数据块中的卡号：去掉写入时补齐的 F；全 F 或全 0 的空白块（未发卡）为 ""
+        /// </summary>
+        public static string CardNumber(string hex)
+        {
+            return hex == new string('0', Size * 2) ? "" : hex.ToUpper().TrimEnd('F');
+        }
+
         public static bool TryParse(string text, out byte[] block)
         {
             block = null;
