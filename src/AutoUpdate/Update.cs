@@ -210,7 +210,6 @@ namespace AutoUpdate
 
 		private void KillProcess(string processName)
 		{
-			Process myproc = new Process();
 			try
 			{
 				foreach (Process thisproc in Process.GetProcessesByName(processName))

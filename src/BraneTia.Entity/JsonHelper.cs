@@ -19,8 +19,7 @@ namespace BraneTia.Entity
         public static string SerializeObject(object o)
         {
             // Null input gives the JSON text "null". Reference loops throw under default settings.
-            string json = JsonConvert.SerializeObject(o);
-            return json;
+            return JsonConvert.SerializeObject(o);
         }
 
         ///   <summary> 
@@ -40,9 +39,7 @@ namespace BraneTia.Entity
 
             // An "as" cast yields null rather than throwing when the result isn't a T. Empty input
             // also yields null, so callers must null-check.
-            T t = o as T;
-
-            return t;
+            return o as T;
         }
         ///   <summary> 
         ///   将Json格式字符串反序列化成List<Object>类型对象
@@ -59,9 +56,7 @@ namespace BraneTia.Entity
             // giving a one-item list.
             object o = serializer.Deserialize(new JsonTextReader(sr), typeof(List<T>));
 
-            List<T> list = o as List<T>;
-
-            return list;
+            return o as List<T>;
         }
 
         ///   <summary> 
@@ -74,8 +69,7 @@ namespace BraneTia.Entity
         {
             // The sample object only supplies the anonymous type. Its values are not merged into
             // the result.
-            T t = JsonConvert.DeserializeAnonymousType(json, anonymousTypeObject);
-            return t;
+            return JsonConvert.DeserializeAnonymousType(json, anonymousTypeObject);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace BraneTia.WinForms.UI
         private void client_DownloadProgressChanged(object sender, DownloadEventArgs e)
         {
             //记录下载进度（空文件即已下载完成）
-            percent = e.TotalBytes == 0 ? 1 : (float)e.BytesReceived / (float)e.TotalBytes;
+            percent = e.TotalBytes == 0 ? 1 : (float)e.BytesReceived / e.TotalBytes;
             //调方法改变下载进度条
             UpdateProgress();
         }
@@ -207,9 +207,7 @@ namespace BraneTia.WinForms.UI
             panel_step2.Visible = true;
             panel_step3.Visible = false;
             panel_step2.Location = panel_step1.Location;
-            string[] serv = netVersion;
-            string servVersion = serv[0];
-            label_Version1.Text = label_Version2.Text = servVersion;
+            label_Version1.Text = label_Version2.Text = netVersion[0];
             this.TextBox_log.Text = updateLog;
             Button_Next.Enabled = true;
 
@@ -268,8 +266,7 @@ namespace BraneTia.WinForms.UI
                 process.StartInfo.Arguments = Application.ProductVersion;
                 process.Start();
 
-                System.Diagnostics.Process current = System.Diagnostics.Process.GetProcessById(System.Diagnostics.Process.GetCurrentProcess().Id);
-                current.Kill();
+                Process.GetCurrentProcess().Kill();
             }
         }
         #endregion

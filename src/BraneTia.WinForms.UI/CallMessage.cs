@@ -200,8 +200,7 @@ namespace BraneTia.WinForms.UI
         public static string FromASCIIByteArray(byte[] characters)
         {
             ASCIIEncoding encoding = new ASCIIEncoding();
-            string constructedString = encoding.GetString(characters);
-            return constructedString;
+            return encoding.GetString(characters);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace BraneTia.WinForms.UI
             }
             // Only the exact text "open" enables the display; a missing or other value reads as
             // disabled.
-            ckIsStar.Checked = isStar == "open" ? true : false;
+            ckIsStar.Checked = isStar == "open";
             // Index 0 of the test list is the clear-screen entry, and its position equals the type
             // code passed to Display: 0 clears, 1 total, 2 price, 3 received, 4 change.
             cbTestPort.SelectedIndex = 0;
@@ -94,11 +94,11 @@ namespace BraneTia.WinForms.UI
                 flag = false;
                 MessageBox.Show("请输入测试值");
             }
-            decimal tag = 0.00m;
-            // A failed parse leaves tag at 0, so text that is not a number is rejected by the check
-            // below, as are zero and negative values.
-            decimal.TryParse(txtTest.Text.Trim(),out tag);
-            if (tag <= 0.00m) {
+            decimal testValue = 0.00m;
+            // A failed parse leaves testValue at 0, so text that is not a number is rejected by the
+            // check below, as are zero and negative values.
+            decimal.TryParse(txtTest.Text.Trim(),out testValue);
+            if (testValue <= 0.00m) {
                 flag = false;
                 MessageBox.Show("测试值不正确,请输入大于0正确的数值!");
             }
@@ -106,7 +106,7 @@ namespace BraneTia.WinForms.UI
                 try
                 {
                     // The raw text is passed on and converted again inside Display, so the value
-                    // sent is the typed text, not the parsed tag.
+                    // sent is the typed text, not the parsed testValue.
                     Display(txtTest.Text.Trim(), cbTestPort.SelectedIndex, cbPort.SelectedItem.ToString());
                 }
                 catch (Exception)

@@ -75,7 +75,7 @@ namespace BraneTia.WinForms.UI
             // 
             // timer_M1
             // 
-            this.timer_M1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timer_M1.Tick += new System.EventHandler(this.timer_M1_Tick);
             // 
             // timer_4442_U
             // 

@@ -130,7 +130,7 @@ namespace BraneTia.WinForms.UI
         /// <summary>
         ///   定时监测IC卡并读写信息（S50卡）
         /// </summary>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timer_M1_Tick(object sender, EventArgs e)
         {
             // 查找标签
             if (!icM1.ICM1FindCard())
@@ -276,8 +276,7 @@ namespace BraneTia.WinForms.UI
                 {
                     // After a failed write the remaining password tries decide the message; zero
                     // left means the card is locked.
-                    int num = ic4442_U.IC4442PwdErrNum();
-                    if (num > 0)
+                    if (ic4442_U.IC4442PwdErrNum() > 0)
                     {
                         label_Result.Text = "数据写入出错，请重试！";
                     }
@@ -365,8 +364,7 @@ namespace BraneTia.WinForms.UI
                 }
                 else
                 {
-                    int num = ic4442.IC4442PwdErrNum();
-                    if (num > 0)
+                    if (ic4442.IC4442PwdErrNum() > 0)
                     {
                         label_Result.Text = "数据写入出错，请重试！";
                     }

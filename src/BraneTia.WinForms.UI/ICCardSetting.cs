@@ -32,8 +32,7 @@ namespace BraneTia.WinForms.UI
         {
             // Only the exact value "1" enables the reader; a missing key or any other text reads
             // as disabled.
-            bool IsEnable = new INIFile().IniReadValue("config", "IsEnableICCard") == "1" ? true : false;
-            cbxEnableIcCard.Checked = IsEnable;
+            cbxEnableIcCard.Checked = new INIFile().IniReadValue("config", "IsEnableICCard") == "1";
             int _type = 0;
             if (int.TryParse(new INIFile().IniReadValue("config", "ICCardType"), out _type))
             {

@@ -59,12 +59,12 @@ namespace BraneTia.WinForms.UI
         {
             // A true value closes the form with the device message; this happens when the reader
             // fails to connect and also for the disabled type.
-            bool ICIsSucess = false;
+            bool isExit = false;
             switch (_ICCardType)
             {
                 //IC读卡器未启动
                 case ICCardType.未启用:
-                    ICIsSucess = true;
+                    isExit = true;
                     break;
                 //IC_M1
                 case ICCardType.感应式IC卡:
@@ -77,7 +77,7 @@ namespace BraneTia.WinForms.UI
                     }
                     else
                     {
-                        ICIsSucess = true;
+                        isExit = true;
                     }
                     break;
                 //IC_4442_USB
@@ -90,7 +90,7 @@ namespace BraneTia.WinForms.UI
                     }
                     else
                     {
-                        ICIsSucess = true;
+                        isExit = true;
                     }
                     break;
                 //IC_4442
@@ -104,14 +104,14 @@ namespace BraneTia.WinForms.UI
                     }
                     else
                     {
-                        ICIsSucess = true;
+                        isExit = true;
                     }
                     break;
                 default:
                     break;
             }
 
-            if (ICIsSucess)
+            if (isExit)
             {
                 //如果IC读卡器打开失败，返回
                 MessageBox.Show(
@@ -151,35 +151,35 @@ namespace BraneTia.WinForms.UI
                 // card is presented.
                 if (ICSwipingType == ICCardSwipingType.发卡)
                 {
-                    StringBuilder strBld_Level1 = new StringBuilder();
-                    if (!icM1.ICM1ReadMsg(strBld_Level1, 2))
+                    StringBuilder dataRead = new StringBuilder();
+                    if (!icM1.ICM1ReadMsg(dataRead, 2))
                     {
                         lblResult.Text = "数据读取失败，请重试！";
                         return;
                     }
                     // Block 2 holds the issue time. The card only counts as blank when block 2 is
                     // 32 F characters (in either case) or 32 zeros.
-                    if (strBld_Level1.ToString().ToLower() != "ffffffffffffffffffffffffffffffff"
-                        && strBld_Level1.ToString() != "00000000000000000000000000000000")
+                    if (dataRead.ToString().ToLower() != "ffffffffffffffffffffffffffffffff"
+                        && dataRead.ToString() != "00000000000000000000000000000000")
                     {
                         this.lblResult.Text = "对不起，此IC卡已执行发卡操作，请勿重复发卡。";
                         return;
                     }
-                    string pwrCardID = "";
+                    string newCardID = "";
                     if (isRandom)
                     {
                         // A generated number is 16 digits: seconds, day, hour, four
                         // fraction-of-second digits, two-digit year, month and minute.
-                        pwrCardID = System.DateTime.Now.ToString("ssddHHffffyyMMmm");
+                        newCardID = System.DateTime.Now.ToString("ssddHHffffyyMMmm");
                     }
                     else
-                        pwrCardID = this.txtCardID.Text.Trim();
+                        newCardID = this.txtCardID.Text.Trim();
                     // Block 1 takes the card number and block 2 takes the 14-digit issue time. If
                     // block 1 is written but block 2 fails, the card is left with a number and no
                     // time.
-                    if (icM1.ICM1WriteMsg(pwrCardID, 1) && icM1.ICM1WriteMsg(System.DateTime.Now.ToString("yyyyMMddHHmmss"), 2))
+                    if (icM1.ICM1WriteMsg(newCardID, 1) && icM1.ICM1WriteMsg(System.DateTime.Now.ToString("yyyyMMddHHmmss"), 2))
                     {
-                        this.ICCardClosed(pwrCardID);
+                        this.ICCardClosed(newCardID);
                         this.lblResult.Text = "发卡成功！";
                         ICSwipingType = ICCardSwipingType.读取;
                         return;
@@ -188,15 +188,15 @@ namespace BraneTia.WinForms.UI
                 }
                 else if (ICSwipingType == ICCardSwipingType.初始化)
                 {
-                    StringBuilder str = new StringBuilder();
+                    StringBuilder dataRead = new StringBuilder();
                     // The old card number is copied into block 3 before blocks 1 and 2 are
                     // cleared; a failed read leaves the card as it is.
-                    if (!icM1.ICM1ReadMsg(str, 1))
+                    if (!icM1.ICM1ReadMsg(dataRead, 1))
                     {
                         lblResult.Text = "数据读取失败，请重试！";
                         return;
                     }
-                    if (icM1.ICM1WriteMsg("", 1) && icM1.ICM1WriteMsg("", 2) && icM1.ICM1WriteMsg(str.ToString(), 3))
+                    if (icM1.ICM1WriteMsg("", 1) && icM1.ICM1WriteMsg("", 2) && icM1.ICM1WriteMsg(dataRead.ToString(), 3))
                     {
                         this.ICCardClosed("");
                         this.txtCardID.Text = "";
@@ -208,10 +208,10 @@ namespace BraneTia.WinForms.UI
                 }
                 else
                 {
-                    StringBuilder strBld_Level1 = new StringBuilder();
-                    if (icM1.ICM1ReadMsg(strBld_Level1, 1))
+                    StringBuilder dataRead = new StringBuilder();
+                    if (icM1.ICM1ReadMsg(dataRead, 1))
                     {
-                        string cardID = ICCardBlock.CardNumber(strBld_Level1.ToString());
+                        string cardID = ICCardBlock.CardNumber(dataRead.ToString());
                         if (cardID == "")
                         {
                             this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
@@ -241,43 +241,43 @@ namespace BraneTia.WinForms.UI
             }
             if (ICSwipingType == ICCardSwipingType.发卡)
             {
-                StringBuilder strBld_Level1 = new StringBuilder();
-                if (!ic4442_U.IC4442ReadMsg(strBld_Level1, 2))
+                StringBuilder dataRead = new StringBuilder();
+                if (!ic4442_U.IC4442ReadMsg(dataRead, 2))
                 {
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                if (strBld_Level1.ToString().ToLower() != "ffffffffffffffffffffffffffffffff"
-                    && strBld_Level1.ToString() != "00000000000000000000000000000000")
+                if (dataRead.ToString().ToLower() != "ffffffffffffffffffffffffffffffff"
+                    && dataRead.ToString() != "00000000000000000000000000000000")
                 {
                     this.lblResult.Text = "对不起，此IC卡已执行发卡操作，请勿重复发卡。";
                     return;
                 }
-                string pwrCardID = "";
+                string newCardID = "";
                 if (isRandom)
                 {
-                    pwrCardID = System.DateTime.Now.ToString("ssddHHffffyyMMmm");
+                    newCardID = System.DateTime.Now.ToString("ssddHHffffyyMMmm");
                 }
                 else
-                    pwrCardID = this.txtCardID.Text.Trim();
-                if (ic4442_U.IC4442WriteMsg(pwrCardID, 1) && ic4442_U.IC4442WriteMsg(System.DateTime.Now.ToString("yyyyMMddHHmmss"), 2))
+                    newCardID = this.txtCardID.Text.Trim();
+                if (ic4442_U.IC4442WriteMsg(newCardID, 1) && ic4442_U.IC4442WriteMsg(System.DateTime.Now.ToString("yyyyMMddHHmmss"), 2))
                 {
                     // The USB and serial readers leave the result text unchanged after a
                     // successful issue.
-                    this.ICCardClosed(pwrCardID);
+                    this.ICCardClosed(newCardID);
                     return;
                 }
                 lblResult.Text = "数据写入出错，请重试！";
             }
             else if(ICSwipingType == ICCardSwipingType.初始化)
             {
-                StringBuilder str = new StringBuilder();
-                if (!ic4442_U.IC4442ReadMsg(str, 1))
+                StringBuilder dataRead = new StringBuilder();
+                if (!ic4442_U.IC4442ReadMsg(dataRead, 1))
                 {
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                if (ic4442_U.IC4442WriteMsg("", 1) && ic4442_U.IC4442WriteMsg("", 2)&& ic4442_U.IC4442WriteMsg(str.ToString(), 3))
+                if (ic4442_U.IC4442WriteMsg("", 1) && ic4442_U.IC4442WriteMsg("", 2)&& ic4442_U.IC4442WriteMsg(dataRead.ToString(), 3))
                 {
                     this.ICCardClosed("");
                     this.txtCardID.Text = "";
@@ -285,21 +285,20 @@ namespace BraneTia.WinForms.UI
                     return;
                 }
                 // A remaining-attempts count of zero or less is reported as a locked card.
-                int _errNum = ic4442_U.IC4442PwdErrNum();
-                if (_errNum > 0)
+                if (ic4442_U.IC4442PwdErrNum() > 0)
                     lblResult.Text = "数据写入出错，请重试！";
                 else
                     lblResult.Text = "此IC卡已被锁定，请换卡！";
             }
             else 
             {
-                StringBuilder sb = new StringBuilder();
-                if (!ic4442_U.IC4442ReadMsg(sb, 1))
+                StringBuilder dataRead = new StringBuilder();
+                if (!ic4442_U.IC4442ReadMsg(dataRead, 1))
                 {
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                string cardID = ICCardBlock.CardNumber(sb.ToString());
+                string cardID = ICCardBlock.CardNumber(dataRead.ToString());
                 if (cardID == "")
                 {
                     this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";
@@ -326,62 +325,61 @@ namespace BraneTia.WinForms.UI
             }
             if (ICSwipingType == ICCardSwipingType.发卡)
             {
-                StringBuilder strBld_Level1 = new StringBuilder();
-                if (!ic4442.IC4442ReadMsg(strBld_Level1, 2))
+                StringBuilder dataRead = new StringBuilder();
+                if (!ic4442.IC4442ReadMsg(dataRead, 2))
                 {
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                if (strBld_Level1.ToString().ToLower() != "ffffffffffffffffffffffffffffffff"
-                    && strBld_Level1.ToString() != "00000000000000000000000000000000")
+                if (dataRead.ToString().ToLower() != "ffffffffffffffffffffffffffffffff"
+                    && dataRead.ToString() != "00000000000000000000000000000000")
                 {
                     this.lblResult.Text = "对不起，此IC卡已执行发卡操作，请勿重复发卡。";
                     return;
                 }
-                string pwrCardID = "";
+                string newCardID = "";
                 if (isRandom)
                 {
-                    pwrCardID = System.DateTime.Now.ToString("ssddHHffffyyMMmm");
+                    newCardID = System.DateTime.Now.ToString("ssddHHffffyyMMmm");
                 }
                 else
-                    pwrCardID = this.txtCardID.Text.Trim();
-                if (ic4442.IC4442WriteMsg(pwrCardID, 1) && ic4442.IC4442WriteMsg(System.DateTime.Now.ToString("yyyyMMddHHmmss"), 2))
+                    newCardID = this.txtCardID.Text.Trim();
+                if (ic4442.IC4442WriteMsg(newCardID, 1) && ic4442.IC4442WriteMsg(System.DateTime.Now.ToString("yyyyMMddHHmmss"), 2))
                 {
-                    this.ICCardClosed(pwrCardID);
+                    this.ICCardClosed(newCardID);
                     return;
                 }
                 lblResult.Text = "数据写入出错，请重试！";
             }
             else if (ICSwipingType == ICCardSwipingType.初始化)
             {
-                StringBuilder str = new StringBuilder();
-                if (!ic4442.IC4442ReadMsg(str, 1))
+                StringBuilder dataRead = new StringBuilder();
+                if (!ic4442.IC4442ReadMsg(dataRead, 1))
                 {
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                if (ic4442.IC4442WriteMsg("", 1) && ic4442.IC4442WriteMsg("", 2) && ic4442.IC4442WriteMsg(str.ToString(), 3))
+                if (ic4442.IC4442WriteMsg("", 1) && ic4442.IC4442WriteMsg("", 2) && ic4442.IC4442WriteMsg(dataRead.ToString(), 3))
                 {
                     this.ICCardClosed("");
                     this.txtCardID.Text = "";
                     this.lblResult.Text = "初始化成功!";
                     return;
                 }
-                int _errNum = ic4442.IC4442PwdErrNum();
-                if (_errNum > 0)
+                if (ic4442.IC4442PwdErrNum() > 0)
                     lblResult.Text = "数据写入出错，请重试！";
                 else
                     lblResult.Text = "此IC卡已被锁定，请换卡！";
             }
             else
             {
-                StringBuilder sb = new StringBuilder();
-                if (!ic4442.IC4442ReadMsg(sb, 1))
+                StringBuilder dataRead = new StringBuilder();
+                if (!ic4442.IC4442ReadMsg(dataRead, 1))
                 {
                     lblResult.Text = "数据读取失败，请重试！";
                     return;
                 }
-                string cardID = ICCardBlock.CardNumber(sb.ToString());
+                string cardID = ICCardBlock.CardNumber(dataRead.ToString());
                 if (cardID == "")
                 {
                     this.lblResult.Text = "此卡还未进行发卡操作，请先发卡！";

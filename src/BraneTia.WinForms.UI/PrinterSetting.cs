@@ -128,7 +128,7 @@ namespace BraneTia.WinForms.UI
         {
             // Reads the displayed printer name from the combo box. It can be empty when no
             // printers are listed.
-            string PrinterName = cbxPrinterList.Text.ToString();
+            string PrinterName = cbxPrinterList.Text;
             new INIFile().IniWriteValue("config", "PrinterNumber", nrdPrintNumber.Value.ToString());
             new INIFile().IniWriteValue("config", "PrinterName", PrinterName);
             // Stored as "2" for 80 mm and "1" for 58 mm, matching what the load handler reads

@@ -125,10 +125,10 @@ namespace BraneTia.WinForms.UI
                     {
                         TempFileInfo info = new TempFileInfo();
                         string shortPath = service.Url.Substring(0, service.Url.IndexOf("/", 10));
-                        info.FileUrl = shortPath + node.Attributes["FileName"].Value.ToString();
+                        info.FileUrl = shortPath + node.Attributes["FileName"].Value;
                         info.FileName = info.FileUrl.Substring(info.FileUrl.LastIndexOf("/") + 1);
-                        info.LocalPath = node.Attributes["LocalPath"].Value.ToString();
-                        info.IsUpdater = node.Name == "item" ? false : true;
+                        info.LocalPath = node.Attributes["LocalPath"].Value;
+                        info.IsUpdater = node.Name != "item";
                         list.Add(info);
                     }
                 }

@@ -306,7 +306,7 @@ namespace BraneTia.WinForms.UI
                 Image img = Image.FromFile(_printLogo);
                 // The logo is scaled to the full page width while keeping its aspect ratio. For
                 // example, w = 200 and a 400 × 100 image give h = 200 / 400 × 100 = 50.
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 // The extra pixel keeps the following line from touching the image. The same +1 is
                 // added to every measured line height.
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
@@ -520,7 +520,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -725,7 +725,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -986,7 +986,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -1083,7 +1083,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -1224,7 +1224,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -1346,7 +1346,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -1492,7 +1492,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -1654,7 +1654,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -1765,7 +1765,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;
@@ -1871,7 +1871,7 @@ namespace BraneTia.WinForms.UI
             {
                 //按图片宽度打印高度
                 Image img = Image.FromFile(_printLogo);
-                int h = (int)((float)w / (float)img.Width * (float)img.Height);
+                int h = (int)((float)w / img.Width * img.Height);
                 e.Graphics.DrawImage(img, new Rectangle(left, i, w, h + 1));
                 img.Dispose();
                 i += h + 1;

@@ -301,11 +301,9 @@ namespace TorbeRo.DalriNor.ALListBox
             base.OnClick(e);
             for (int i = 0; i < this.Items.Count; i++)
             {
-                bool check = this.GetItemRectangle(i).Contains(PointToClient(Control.MousePosition));
-                if (check)
+                if (this.GetItemRectangle(i).Contains(PointToClient(Control.MousePosition)))
                 {
-                    ListBoxItemEventArgs nLEventArg = new ListBoxItemEventArgs(i);
-                    OnItemClick(nLEventArg);
+                    OnItemClick(new ListBoxItemEventArgs(i));
                     return;
                 }
             }
