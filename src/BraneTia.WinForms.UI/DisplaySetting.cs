@@ -16,7 +16,7 @@ namespace BraneTia.WinForms.UI
         private void DisplaySetting_Load(object sender, EventArgs e)
         {
             // Index 0 is this placeholder, so every check for "no port chosen" tests SelectedIndex
-            // == 0, and the real port names start at index 1.
+            // <= 0, and the real port names start at index 1.
             cbPort.Items.Add("请选择端口");
             string[] coms = SerialPort.GetPortNames();
             for (int i = 0; i < coms.Length; i++) {

@@ -118,24 +118,17 @@ namespace BraneTia.WinForms.UI
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
-                try
+                // 文件列表不完整时抛出异常，不能更新
+                xmlDoc.LoadXml("<root>" + result + "</root>");
+                foreach (XmlNode node in xmlDoc.DocumentElement.ChildNodes)
                 {
-                    xmlDoc.LoadXml("<root>" + result + "</root>");
-                    foreach (XmlNode node in xmlDoc.DocumentElement.ChildNodes)
-                    {
-                        TempFileInfo info = new TempFileInfo();
-                        string shortPath = service.Url.Substring(0, service.Url.IndexOf("/", 10));
-                        info.FileUrl = shortPath + node.Attributes["FileName"].Value;
-                        info.FileName = info.FileUrl.Substring(info.FileUrl.LastIndexOf("/") + 1);
-                        info.LocalPath = node.Attributes["LocalPath"].Value;
-                        info.IsUpdater = node.Name != "item";
-                        list.Add(info);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    // 文件列表不完整时不能更新
-                    throw;
+                    TempFileInfo info = new TempFileInfo();
+                    string shortPath = service.Url.Substring(0, service.Url.IndexOf("/", 10));
+                    info.FileUrl = shortPath + node.Attributes["FileName"].Value;
+                    info.FileName = info.FileUrl.Substring(info.FileUrl.LastIndexOf("/") + 1);
+                    info.LocalPath = node.Attributes["LocalPath"].Value;
+                    info.IsUpdater = node.Name != "item";
+                    list.Add(info);
                 }
             }
             return list;

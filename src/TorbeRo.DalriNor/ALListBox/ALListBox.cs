@@ -202,22 +202,9 @@ namespace TorbeRo.DalriNor.ALListBox
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            // SelectedIndex is -1 once the selection is cleared.
-            if (this.SelectedIndex != -1)
-            {
-                AlListBoxItem item = this.Items[this.SelectedIndex];
-            }
             this.Invalidate();
         }
 
-        protected override void OnDoubleClick(EventArgs e)
-        {
-            base.OnDoubleClick(e);
-            if (this.SelectedIndex != -1)
-            {
-                AlListBoxItem item = this.Items[this.SelectedIndex];
-            }
-        }
         /// <summary>
         /// Hit-tests every row; invalidates only when the hovered item changes, not on every mouse
         /// movement. Below the last row nothing is hovered.

@@ -182,22 +182,9 @@ namespace TorbeRo.DalriNor.ALListBox
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            // SelectedIndex is -1 once the selection is cleared.
-            if (this.SelectedIndex != -1)
-            {
-                SubListBoxItem item = this.Items[this.SelectedIndex];
-            }
             this.Invalidate();
         }
 
-        protected override void OnDoubleClick(EventArgs e)
-        {
-            base.OnDoubleClick(e);
-            if (this.SelectedIndex != -1)
-            {
-                SubListBoxItem item = this.Items[this.SelectedIndex];
-            }
-        }
         /// <summary>
         /// Invalidates only when the row under the pointer changes, so plain movement within one
         /// row does not repaint. Below the last row nothing is hovered.
